@@ -1060,7 +1060,7 @@ namespace JaldeRel
         {
             var folderBrowserDialog = new FolderSelectDialog
             {
-                InitialDirectory = JaldeRel.clsGlobal.clsGlobal.g_InitialDialog,
+                InitialDirectory = clsGlobal.clsGlobal.g_InitialDialog,
                 Title = clsLang.clsLang.msg_select_folder
             };
 
@@ -1150,7 +1150,7 @@ namespace JaldeRel
 
                 // The next dialog opens at the last folder added, and this is updated only after a
                 // successful add.
-                JaldeRel.clsGlobal.clsGlobal.g_InitialDialog = selectedFolderName;
+                clsGlobal.clsGlobal.g_InitialDialog = selectedFolderName;
 
                 refCommon.SetSelectRow(gridBackupFolder);
 

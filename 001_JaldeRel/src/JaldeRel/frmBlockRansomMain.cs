@@ -113,16 +113,31 @@ namespace JaldeRel
         private int curPanelIndex = 0;
         private int curPanelIndex_Backup = 0;
 
-        private enum MainOptionType
-        {
-            Blocking = 0,
-            Backup = 1
-        }
-
         /// <summary>
-        /// The console starts on the blocking side.
+        /// The record behind mainOption: the ransomware, backup and option settings as last read
+        /// from or saved to the database.
         /// </summary>
-        MainOptionType mainOption = MainOptionType.Blocking;
+        private struct MainOptionType
+        {
+            public bool bBlockRansom;
+            public bool bDisplayPopup;
+            public bool bDenyPopup;
+            public bool bKillProcess;
+            public bool bBackupActivate;
+            public bool bBasedOnAllow;
+            public bool bDisplayBackup;
+            public bool bExcludeWindow;
+            public string BackupFolder;
+            public int MaxSize;
+            public bool bAutoRun;
+            public bool bUsingIdleTime;
+            public int iIdleTime;
+            public bool bHotKey;
+            public bool bHotKey_Ctrl;
+            public bool bHotKey_Alt;
+            public bool bHotKey_Shift;
+            public int HotKey_Index;
+        }
 
         private const string c_Type_PreDefined = "Pre-Defined";
         private const string c_Type_UserDefined = "User-Defined";
@@ -166,7 +181,6 @@ namespace JaldeRel
         private int dwRetryCount = 0;
         private frmModelessNotify frmFreeSize = null;
 
-        private IContainer components;
         private RadPageView mainPage;
         private RadPageViewPage mainPage_Option;
         private RadDropDownList cboLanguage;

@@ -62,7 +62,7 @@ namespace JaldeRel
                 System.Windows.Forms.OpenFileDialog dlgFileOpen = new System.Windows.Forms.OpenFileDialog();
 
                 dlgFileOpen.Filter = clsLang.clsLang.msg_select_allfiles_exe + "|" + clsComFile.main.g_ExeFilter;
-                if (this.dwActionType == clsCommon.main.ActionType.Allow) {
+                if (this.dwActionType == clsCommon.main.ActionType.allow) {
                     dlgFileOpen.Title = clsLang.clsLang.msg_allow_application;
                 } else {
                     dlgFileOpen.Title = clsLang.clsLang.msg_disallow_application;

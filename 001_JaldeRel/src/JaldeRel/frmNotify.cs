@@ -31,7 +31,7 @@ public partial class frmNotify : Telerik.WinControls.UI.RadForm
     private void initializeStep()
     {
 		this.panBottom.Dock = DockStyle.Bottom;
-		this.panBottom.BackColor = JaldeRel.clsGlobal.clsGlobal.g_PanelColor_BackGround;
+		this.panBottom.BackColor = clsGlobal.clsGlobal.g_PanelColor_BackGround;
 		
     }
 
@@ -40,13 +40,13 @@ public partial class frmNotify : Telerik.WinControls.UI.RadForm
     /// </summary>
     private void InitializeLanguage()
     {
-		this.Text = JaldeRel.clsLang.clsLang.msg_notify;
+		this.Text = clsLang.clsLang.msg_notify;
 		
-		this.lblNotify.Text = JaldeRel.clsLang.clsLang.msg_backup_folder_notify;
+		this.lblNotify.Text = clsLang.clsLang.msg_backup_folder_notify;
 		
-		this.chkNotify.Text = JaldeRel.clsLang.clsLang.msg_not_shown_today;
+		this.chkNotify.Text = clsLang.clsLang.msg_not_shown_today;
 		 
-		this.cmdOK.Text = JaldeRel.clsLang.clsLang.msg_ok;
+		this.cmdOK.Text = clsLang.clsLang.msg_ok;
     }
 
     /// <summary>
@@ -58,55 +58,55 @@ public partial class frmNotify : Telerik.WinControls.UI.RadForm
 		
 		// The codes must match exactly and case-sensitively, and are written without hyphens, as
 		// in ptPT. Any other code leaves picBackup empty, because the designer sets no image.
-		if (JaldeRel.clsLang.clsLang.g_LanguageCode == "de")
+		if (clsLang.clsLang.g_LanguageCode == "de")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_de;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "en")
+		else if (clsLang.clsLang.g_LanguageCode == "en")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_en;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "es")
+		else if (clsLang.clsLang.g_LanguageCode == "es")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_es;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "fr")
+		else if (clsLang.clsLang.g_LanguageCode == "fr")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_fr;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "hi")
+		else if (clsLang.clsLang.g_LanguageCode == "hi")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_hi;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "ja")
+		else if (clsLang.clsLang.g_LanguageCode == "ja")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_ja;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "ko")
+		else if (clsLang.clsLang.g_LanguageCode == "ko")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_ko;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "nl")
+		else if (clsLang.clsLang.g_LanguageCode == "nl")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_nl;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "ptPT")
+		else if (clsLang.clsLang.g_LanguageCode == "ptPT")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_ptPT;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "ru")
+		else if (clsLang.clsLang.g_LanguageCode == "ru")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_ru;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "tr")
+		else if (clsLang.clsLang.g_LanguageCode == "tr")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_tr;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "zhCN")
+		else if (clsLang.clsLang.g_LanguageCode == "zhCN")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_zhCN;
 		}
-		else if (JaldeRel.clsLang.clsLang.g_LanguageCode == "zhTW")
+		else if (clsLang.clsLang.g_LanguageCode == "zhTW")
 		{
 			this.picBackup.Image = JaldeRel.Properties.Resources.backup_zhTW;
 		}
@@ -121,7 +121,7 @@ public partial class frmNotify : Telerik.WinControls.UI.RadForm
 		// the program restarts.
 		if (this.chkNotify.Checked == true)
 		{
-			JaldeRel.clsGlobal.clsGlobal.g_DoNotShowToday_Backup_Explorer = true;
+			clsGlobal.clsGlobal.g_DoNotShowToday_Backup_Explorer = true;
 		}
 		
 		this.Close();

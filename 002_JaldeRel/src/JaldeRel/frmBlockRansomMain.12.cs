@@ -18,10 +18,7 @@ using clsSQLite;
 using clsLang;
 using clsElbenor;
 
-using clsBackupOption;
-using clsElbenorOption;
 using clsLog;
-using clsUserAction;
 
 using clsWipe;
 

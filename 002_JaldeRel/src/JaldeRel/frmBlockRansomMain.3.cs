@@ -12,6 +12,9 @@ using System.Security.Permissions;
 
 namespace JaldeRel
 {
+    using clsGlobal;
+    using clsLang;
+
     public partial class frmBlockRansomMain : Telerik.WinControls.UI.RadForm, IMyBackupInterface, IMyRansomCloseInterface
     {
         private void InitializeLanguage()

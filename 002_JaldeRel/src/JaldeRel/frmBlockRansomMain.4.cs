@@ -9,15 +9,9 @@ using System.Web;
 using System.Security.Cryptography.X509Certificates;
 
 using clsCommon;
-using clsDB;
 using clsLog;
 using clsLang;
-using clsSetting;
 using clsGlobal;
-using clsGlobal.DS;
-using clsGlobal.COMMON;
-using clsDrive;
-using clsKernel;
 using clsElbenor;
 
 using Telerik.WinControls;

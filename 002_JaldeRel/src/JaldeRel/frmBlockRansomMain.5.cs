@@ -12,13 +12,11 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI.Export;
 
-using clsCommon.main;
+using static clsCommon.main;
 using static clsLang.clsLang;
 using static clsSQLite.clsSQLite;
-using clsStopWatch.clsStopWatch;
 using static clsGlobal.clsGlobal;
 
-using JaldeRel.frmProcess;
 
 
 
@@ -32,7 +30,7 @@ namespace JaldeRel
         {
             // A duplicate is found by comparing the extension column only, so the same extension
             // with a different description is still refused.
-            if (refComTelerik.IsDuplicateExist(gridUserDefinedExt, (int)EUserDefinedRansomFileExt.COL_EXT, szExt))
+            if (refComTelerik.IsDuplicateExist(gridUserDefinedExt, (int)clsComFile.UserDefinedExtColumnIndex.Ext, szExt))
             {
                 // Silent mode is used during bulk loading so a duplicate row is skipped without a
                 // popup; the return value tells the caller the row was not added.
@@ -59,7 +57,7 @@ namespace JaldeRel
         /// </summary>
         private bool AddDataToUserDefinedExt_Disallow(string szExt, string szDescription, bool isDisplayMessage)
         {
-            if (refComTelerik.IsDuplicateExist(gridUserDefinedExt_Disallow, (int)EUserDefinedRansomFileExt.COL_EXT, szExt))
+            if (refComTelerik.IsDuplicateExist(gridUserDefinedExt_Disallow, (int)clsComFile.UserDefinedExtColumnIndex.Ext, szExt))
             {
                 if (!isDisplayMessage) return false;
 

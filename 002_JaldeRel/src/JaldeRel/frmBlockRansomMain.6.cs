@@ -18,10 +18,7 @@ using clsCommon;
 using clsPIPE;
 using clsElbenor;
 using clsRegister;
-using rpMyMail;
-using rpMyFile;
 using ElevatedDrop;
-using static JaldeRel.frmBlockLog;
 using static clsRegister.clsRegister;
 using static clsGlobal.clsGlobal;
 using clsLang;
@@ -730,7 +727,7 @@ namespace JaldeRel
                     szType = "P";
                 }
 
-                if (isallow == clsCommon.main.ActionType.ALLOW)
+                if (isallow == clsCommon.main.ActionType.allow)
                 {
                     AddDataToUserDefined_allow(szType, szFile, szTargetFile, true);
                 }
@@ -778,7 +775,7 @@ namespace JaldeRel
             // signature in both columns. Any other result adds nothing and returns false.
             if (dr == DialogResult.OK)
             {
-                if (isallow == clsCommon.main.ActionType.ALLOW)
+                if (isallow == clsCommon.main.ActionType.allow)
                 {
                     AddDataToUserDefined_allow("A", szFile, szTargetFile, true);
                 }
@@ -790,7 +787,7 @@ namespace JaldeRel
             }
             else if (dr == DialogResult.Yes)
             {
-                if (isallow == clsCommon.main.ActionType.ALLOW)
+                if (isallow == clsCommon.main.ActionType.allow)
                 {
                     AddDataToUserDefined_allow("C", szTargetSignature, szTargetSignature, true);
                 }

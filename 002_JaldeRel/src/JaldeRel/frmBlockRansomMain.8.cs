@@ -12,7 +12,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using UnZIP;
 using WaitForms;
 
 namespace JaldeRel

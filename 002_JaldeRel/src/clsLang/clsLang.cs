@@ -93,7 +93,7 @@ namespace clsLang
             // The buffer is passed by reference as an object, so the callee may replace it or set
             // it to null. The null check below covers that.
             object buffer1 = new StringBuilder(32);
-            refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1);
+            refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1, RegistryValueKind.String);
             // An empty or absent registry value is treated the same as no stored language.
             if (buffer1 != null && buffer1.ToString().Length != 0)
             {
@@ -159,7 +159,7 @@ namespace clsLang
             // The registry must be written before GetLanguage runs, because GetLanguage reads the
             // code from the registry, not from the parameter. Swapping these steps would reload
             // the previous language.
-            refRegistry.MyRegistrySetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", szLangCode);
+            refRegistry.MyRegistrySetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", szLangCode, RegistryValueKind.String);
 
             // Set here so the value is right even before the reload. GetLanguage then sets it
             // again from the registry and may change it to "en" if the file vanished in the
@@ -203,7 +203,7 @@ namespace clsLang
 
             // This registry value is what GetLanguage reads on its next run, so this line is what
             // makes the choice take effect later.
-            refRegistry.MyRegistrySetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", szLangCode);
+            refRegistry.MyRegistrySetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", szLangCode, RegistryValueKind.String);
 
             // g_LanguageCode now names the new language while the msg_ fields still hold the old
             // text. Code reading both can see them disagree until a reload.
@@ -231,7 +231,7 @@ namespace clsLang
             // 32 is only the starting capacity. Longer values depend on how the registry helper
             // fills the buffer.
             object buffer1 = new StringBuilder(32);
-            refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1);
+            refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1, RegistryValueKind.String);
             if (buffer1 != null && buffer1.ToString().Length != 0)
             {
                 lang_code = buffer1.ToString();
@@ -245,7 +245,7 @@ namespace clsLang
                 language_form.ShowDialog();
 
                 // 다시 읽는다.
-                refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1);
+                refRegistry.MyRegistryGetValue(RegistryHive.LocalMachine, @"SOFTWARE\" + clsGlobal.clsGlobal.g_RegistryKey, "Language", ref buffer1, RegistryValueKind.String);
                 if (buffer1 != null && buffer1.ToString().Length != 0)
                 {
                     lang_code = buffer1.ToString();

@@ -8,7 +8,6 @@ using System.Diagnostics;
 using clsLog;
 using clsCommon;
 using clsLang;
-using clsClipboard;
 using clsGlobal;
 
 namespace clsSQLite
