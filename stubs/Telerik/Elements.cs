@@ -203,11 +203,8 @@ namespace Telerik.WinControls
 
     public class RootRadElement : RadElement
     {
-        private readonly Control refOwner;
-
         internal RootRadElement(Control owner)
         {
-            refOwner = owner;
             ElementTree = new ComponentElementTree(owner);
         }
 

@@ -10,9 +10,20 @@ namespace BlkRan.Tests
 {
     public class StartTests
     {
-        /// <summary>Language already chosen, so the start shows no language dialog.</summary>
+        /// <summary>
+        /// Language already chosen, so the start shows no language dialog. clsLang reads the
+        /// language files beside Application.StartupPath, which under the test runner is the test
+        /// host's folder, so the shipped files are copied there.
+        /// </summary>
         private static void SetLanguageEnglish()
         {
+            string szTarget = Path.Combine(Application.StartupPath, "Language");
+            Directory.CreateDirectory(szTarget);
+            foreach (string szFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language")))
+            {
+                File.Copy(szFile, Path.Combine(szTarget, Path.GetFileName(szFile)), true);
+            }
+
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
             {
                 key.SetValue("Language", "en");

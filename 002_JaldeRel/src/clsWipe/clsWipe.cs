@@ -49,6 +49,7 @@ namespace clsWipe
         private long dwDoneBytes = 0;
         private long dwCurrentFileBytes = 0;
         private int iCopyError = 0;
+        private bool bCopyFailed = false;
         private bool bDiskFull = false;
         private bool bSkippedMaxSize = false;
 
@@ -80,6 +81,7 @@ namespace clsWipe
             bDiskFull = false;
             bSkippedMaxSize = false;
             iCopyError = 0;
+            bCopyFailed = false;
             dwTotalBytes = 0;
             dwDoneBytes = 0;
             dwCurrentFileBytes = 0;
@@ -138,9 +140,10 @@ namespace clsWipe
                 }
             }
 
-            if (refForm != null)
+            // The list is gathered and copying starts: the form swaps the marquee for the progress bar.
+            if (refOwner != null)
             {
-                refForm.DisplayStartBackup();
+                refOwner.MyBackupMessage(JaldeRel.MyBackupType.Display);
             }
 
             RunAndWait(delegate { CopyFiles(szBackupFolder); }, true);
@@ -155,7 +158,7 @@ namespace clsWipe
 
             if (bDiskFull) return 7;
             if (bCancel) return (dwBackupSize > 0) ? 2 : 3;
-            if (iCopyError != 0) return 7;
+            if (bCopyFailed) return 7;
             return 1;
         }
 
@@ -332,6 +335,7 @@ namespace clsWipe
                 }
                 else if (!bCancel)
                 {
+                    bCopyFailed = true;
                     iCopyError = iError;
                     if (iError == clsGlobal.clsGlobal.ERROR_DISK_FULL || iError == clsGlobal.clsGlobal.ERROR_HANDLE_DISK_FULL)
                     {
@@ -407,12 +411,6 @@ namespace clsWipe
             catch (Exception e)
             {
                 refLog.WriteLogFile(String.Format("Exception on RecordBackupLog. Message={0}", e.Message), clsLog.main.LogType.Error);
-                return;
-            }
-
-            if (refOwner != null)
-            {
-                refOwner.MyBackupMessage(JaldeRel.MyBackupType.Display);
             }
         }
     }
