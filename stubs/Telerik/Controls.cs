@@ -371,6 +371,12 @@ namespace Telerik.WinControls.UI
 
         public string ThemeName { get; set; }
 
+        public override System.Drawing.Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value.A < 255 ? System.Drawing.SystemColors.Window : value; }
+        }
+
         public RadTextBoxElement TextBoxElement { get; }
 
         /// <summary>Kept; no hint text is drawn.</summary>
@@ -475,6 +481,12 @@ namespace Telerik.WinControls.UI
     public class RadDateTimePicker : DateTimePicker, ISupportInitialize
     {
         public string ThemeName { get; set; }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { DateTime dt; if (DateTime.TryParse(value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt)) Value = dt; }
+        }
 
         void ISupportInitialize.BeginInit()
         {
