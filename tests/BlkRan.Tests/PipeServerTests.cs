@@ -84,7 +84,12 @@ namespace BlkRan.Tests
         [Fact]
         public void CloseByMain_IsAnsweredAndStopsTheServer()
         {
-            Assert.Equal("True true | ", runner.Send("CloseByMain"));
+            string szReply = runner.Send("CloseByMain");
+            if (szReply != "True true | ")
+            {
+                runner.Stop();
+            }
+            Assert.Equal("True true | ", szReply);
             Assert.StartsWith("False", runner.Send("[Close]\tTimer"));
         }
     }

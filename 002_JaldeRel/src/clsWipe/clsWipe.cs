@@ -50,6 +50,7 @@ namespace clsWipe
         private long dwCurrentFileBytes = 0;
         private int iCopyError = 0;
         private bool bCopyFailed = false;
+        private bool bStopped = false;
         private bool bDiskFull = false;
         private bool bSkippedMaxSize = false;
 
@@ -82,6 +83,7 @@ namespace clsWipe
             bSkippedMaxSize = false;
             iCopyError = 0;
             bCopyFailed = false;
+            bStopped = false;
             dwTotalBytes = 0;
             dwDoneBytes = 0;
             dwCurrentFileBytes = 0;
@@ -157,7 +159,7 @@ namespace clsWipe
             }
 
             if (bDiskFull) return 7;
-            if (bCancel) return (dwBackupSize > 0) ? 2 : 3;
+            if (bStopped) return (dwBackupSize > 0) ? 2 : 3;
             if (bCopyFailed) return 7;
             return 1;
         }
@@ -323,7 +325,11 @@ namespace clsWipe
         {
             foreach (FileInfo fileInfo in listFiles)
             {
-                if (bCancel) break;
+                if (bCancel)
+                {
+                    bStopped = true;
+                    break;
+                }
 
                 szCurrentFile = fileInfo.FullName;
                 string szBackupFile = GetBackupPath(fileInfo.FullName, szBackupFolder);
@@ -333,7 +339,13 @@ namespace clsWipe
                 {
                     listBackupFiles.Add(new string[] { fileInfo.FullName, szBackupFile });
                 }
-                else if (!bCancel)
+                else if (bCancel)
+                {
+                    // The copy was aborted from the progress routine.
+                    bStopped = true;
+                    break;
+                }
+                else
                 {
                     bCopyFailed = true;
                     iCopyError = iError;

@@ -1,0 +1,46 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace BlkRan.Tests
+{
+    /// <summary>Opens and closes the main form as the program does, for the tests that drive it.</summary>
+    internal static class MainForm
+    {
+        /// <summary>The start as Program.Main runs it after a successful logon (which makes this copy the master).</summary>
+        internal static JaldeRel.frmBlockRansomMain Open()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
+            {
+                key.SetValue("Language", "en");
+            }
+            Assert.True(JaldeRel.Program.InitializeProgram());
+            clsGlobal.clsGlobal.g_IsMaster = true;
+
+            JaldeRel.frmBlockRansomMain frm = new JaldeRel.frmBlockRansomMain();
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        /// <summary>Closes the form the way the uninstaller does, without the logon, and waits for it.</summary>
+        internal static void Close(JaldeRel.frmBlockRansomMain frm)
+        {
+            frm.MyRansomCloseMessage(JaldeRel.MyRansomCloseType.Timer);
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!frm.IsDisposed && frm.Visible && sw.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        internal static T Find<T>(Control parent, string szName) where T : Control
+        {
+            return (T)parent.Controls.Find(szName, true).Single();
+        }
+    }
+}
