@@ -18,15 +18,16 @@ namespace clsCommon
     public class CommVar
     {
         /// <summary>
-        /// Action codes of a backup record (tb_backup.actiontype).
+        /// Action codes of a backup record (tb_backup.actiontype); the values are the ones the older
+        /// backup-log copy decodes as literals (1 to 5).
         /// </summary>
         public enum ActionType
         {
-            Create = 0,
-            Write = 1,
-            Recycle = 2,
-            Move = 3,
-            Rename = 4
+            Create = 1,
+            Write = 2,
+            Recycle = 3,
+            Move = 4,
+            Rename = 5
         }
     }
 
