@@ -159,6 +159,12 @@ namespace Telerik.WinControls.UI
         }
 
         public int Index => refOwner == null ? -1 : refOwner.Columns.IndexOf(this);
+
+        /// <summary>A value set into a cell of this column, converted to the column's data type.</summary>
+        internal virtual object ToCellValue(object value)
+        {
+            return value;
+        }
     }
 
     public class GridViewDataColumn : GridViewColumn
@@ -204,6 +210,12 @@ namespace Telerik.WinControls.UI
         {
             get { return WrapText; }
             set { WrapText = value; }
+        }
+
+        /// <summary>The column's data type is string, so a number (such as a rowid) is kept as its text.</summary>
+        internal override object ToCellValue(object value)
+        {
+            return (value == null || value is string || value is DBNull) ? value : Convert.ToString(value);
         }
     }
 
@@ -319,7 +331,7 @@ namespace Telerik.WinControls.UI
             get { return value; }
             set
             {
-                this.value = value;
+                this.value = (refRow.refOwner != null && dwColumn < refRow.refOwner.Columns.Count) ? refRow.refOwner.Columns[dwColumn].ToCellValue(value) : value;
                 refRow.refOwner?.ShowCellValue(refRow, dwColumn);
             }
         }
@@ -783,7 +795,7 @@ namespace Telerik.WinControls.UI
             GridViewDataRowInfo row = new GridViewDataRowInfo(this, Columns.Count);
             for (int i = 0; values != null && i < values.Length && i < row.Cells.Count; i++)
             {
-                row.Cells[i].value = values[i];
+                row.Cells[i].value = i < Columns.Count ? Columns[i].ToCellValue(values[i]) : values[i];
             }
             int idx = Rows.lstRows.Count;
             Rows.lstRows.Add(row);
@@ -825,10 +837,24 @@ namespace Telerik.WinControls.UI
             row.refOwner = null;
             if (index < dgvGrid.Rows.Count && !dgvGrid.Rows[index].IsNewRow)
             {
+                // The other rows keep their selection, as in RadGridView; DataGridView would select
+                // the row that becomes current.
+                List<DataGridViewRow> lstSelected = new List<DataGridViewRow>();
+                foreach (DataGridViewRow dgvRow in dgvGrid.SelectedRows)
+                {
+                    lstSelected.Add(dgvRow);
+                }
                 bSync = true;
                 try
                 {
                     dgvGrid.Rows.RemoveAt(index);
+                    foreach (DataGridViewRow dgvRow in dgvGrid.SelectedRows)
+                    {
+                        if (!lstSelected.Contains(dgvRow))
+                        {
+                            dgvRow.Selected = false;
+                        }
+                    }
                 }
                 finally
                 {

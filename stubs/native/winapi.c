@@ -20,7 +20,8 @@
  *                     volume; Linux has no drive letters, so a path from "/" names the root volume.
  *   RegisterHotKey/UnregisterHotKey
  *                     keep the table of registered hot keys (a key taken by another window is
- *                     refused as on Windows); the key press itself is not delivered (no WM_HOTKEY).
+ *                     refused as on Windows; the same id from a new window of a recreated
+ *                     handle takes it over); the key press itself is not delivered (no WM_HOTKEY).
  *   GetSystemMenu/EnableMenuItem
  *                     keep the enabled/greyed state of each window's system-menu items; the X
  *                     window manager draws its own title bar, so nothing changes on screen.
@@ -545,16 +546,21 @@ int RegisterHotKey(void *hWnd, int id, uint32_t fsModifiers, uint32_t vk)
     int bRet = 0, dwError = ERROR_NOT_ENOUGH_MEMORY;
     pthread_mutex_lock(&g_Lock);
     int i;
+    /* Windows frees the hot keys of a destroyed window. A form's window is destroyed and made anew
+       whenever its handle is recreated (e.g. ShowInTaskbar changed), which this table does not
+       see; so the same id registered from another window takes the key over. */
     for (i = 0; i < g_HotKeyCount; i++)
-        if ((g_HotKeys[i].fsModifiers & 0xF) == (fsModifiers & 0xF) && g_HotKeys[i].vk == vk)
+        if ((g_HotKeys[i].fsModifiers & 0xF) == (fsModifiers & 0xF) && g_HotKeys[i].vk == vk && g_HotKeys[i].id != id)
             break;
     if (i < g_HotKeyCount)
         dwError = ERROR_HOTKEY_ALREADY_REGISTERED;
     else if (g_HotKeyCount < MAX_HOTKEYS)
     {
-        /* The same window and id registered again takes the new key. */
+        /* The same window and id registered again takes the new key; an entry of the key with
+           this id (an earlier window) is taken over. */
         for (i = 0; i < g_HotKeyCount; i++)
-            if (g_HotKeys[i].hWnd == hWnd && g_HotKeys[i].id == id)
+            if (g_HotKeys[i].id == id && (g_HotKeys[i].hWnd == hWnd
+                || ((g_HotKeys[i].fsModifiers & 0xF) == (fsModifiers & 0xF) && g_HotKeys[i].vk == vk)))
                 break;
         if (i == g_HotKeyCount)
             g_HotKeyCount++;
