@@ -93,6 +93,44 @@ namespace BlkRan.Tests
             cmd.ExecuteNonQuery();
         }
 
+        // What FileBkMon.exe sends: WM_COPYDATA, dwData 2, "action\t\t\tsource\t\t\tdestination\t\t\tprocess". Mono's own
+        // SendMessage (user32's is the stand-in, which knows only the monitor's window) hands it to the form's WndProc.
+        private static void SendMonitorMessage(JaldeRel.frmBlockRansomMain frm, string szAction, string szSource, string szDest, string szProcess)
+        {
+            clsCommon.main.COPYDATASTRUCT cds = new clsCommon.main.COPYDATASTRUCT();
+            cds.dwData = (IntPtr)2;
+            cds.lpData = szAction + "\t\t\t" + szSource + "\t\t\t" + szDest + "\t\t\t" + szProcess;
+            cds.cbData = (cds.lpData.Length + 1) * 2;
+            IntPtr ptrCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
+            Marshal.StructureToPtr(cds, ptrCds, false);
+            MethodInfo miSend = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+                                            .Single(mi => mi.Name == "SendMessage" && mi.GetParameters().Length == 4);
+            miSend.Invoke(null, new object[] { frm.Handle, Enum.ToObject(miSend.GetParameters()[1].ParameterType, clsCommon.main.WM_COPYDATA), IntPtr.Zero, ptrCds });
+            Marshal.DestroyStructure(ptrCds, typeof(clsCommon.main.COPYDATASTRUCT));
+            Marshal.FreeHGlobal(ptrCds);
+        }
+
+        private static void TickBackupTimer(JaldeRel.frmBlockRansomMain frm)
+        {
+            typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(frm, "timerBackup"), new object[] { EventArgs.Empty });
+        }
+
+        private static RadGridView SearchLog(JaldeRel.frmBlockRansomMain frm, string szText)
+        {
+            ShowBackupPage(frm, "backupPage_ViewLog");
+            MainForm.Find<RadDateTimePicker>(frm, "dateFrom_Backup").Value = DateTime.Today;
+            MainForm.Find<RadDateTimePicker>(frm, "dateTo_Backup").Value = DateTime.Today;
+            MainForm.Find<RadTextBox>(frm, "txtSearch_Backup").Text = szText;
+            MainForm.Find<RadButton>(frm, "cmdSearch_Backup").PerformClick();
+            return MainForm.Find<RadGridView>(frm, "gridViewBackupLog");
+        }
+
+        // Action, source, backup and process of the first row.
+        private static object[] RowValues(RadGridView grid)
+        {
+            return grid.Rows[0].Cells.Cast<GridViewCellInfo>().Skip(1).Take(4).Select(c => c.Value).ToArray();
+        }
+
         [Fact]
         public void InitialBackup_CopiesTheNestedSourceFilesButTheDeniedExtension()
         {
@@ -135,40 +173,45 @@ namespace BlkRan.Tests
             {
                 SetBackupPolicy(frm, szBackup, Path.Combine(szRoot, "src"), "tmp");
 
-                // What FileBkMon.exe sends: WM_COPYDATA, dwData 2, "action\t\t\tsource\t\t\tdestination\t\t\tprocess".
-                clsCommon.main.COPYDATASTRUCT cds = new clsCommon.main.COPYDATASTRUCT();
-                cds.dwData = (IntPtr)2;
-                cds.lpData = "1\t\t\t" + szFile + "\t\t\t\t\t\twinword.exe";
-                cds.cbData = (cds.lpData.Length + 1) * 2;
-                IntPtr ptrCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
-                Marshal.StructureToPtr(cds, ptrCds, false);
-                // Mono's own SendMessage (user32's is the stand-in, which knows only the monitor's window)
-                // dispatches it to the form's WndProc.
-                MethodInfo miSend = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
-                                                .Single(mi => mi.Name == "SendMessage" && mi.GetParameters().Length == 4);
-                miSend.Invoke(null, new object[] { frm.Handle, Enum.ToObject(miSend.GetParameters()[1].ParameterType, clsCommon.main.WM_COPYDATA), IntPtr.Zero, ptrCds });
-                Marshal.FreeHGlobal(ptrCds);
-
-                Timer timerBackup = (Timer)Field(frm, "timerBackup");
-                typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timerBackup, new object[] { EventArgs.Empty });
+                SendMonitorMessage(frm, "1", szFile, "", "winword.exe");
+                TickBackupTimer(frm);
                 Assert.Equal("report.doc", File.ReadAllText(BackupOf(szBackup, szFile)));
 
-                ShowBackupPage(frm, "backupPage_ViewLog");
-                MainForm.Find<RadDateTimePicker>(frm, "dateFrom_Backup").Value = DateTime.Today;
-                MainForm.Find<RadDateTimePicker>(frm, "dateTo_Backup").Value = DateTime.Today;
-                MainForm.Find<RadTextBox>(frm, "txtSearch_Backup").Text = szRoot;
-                MainForm.Find<RadButton>(frm, "cmdSearch_Backup").PerformClick();
-
-                RadGridView grid = MainForm.Find<RadGridView>(frm, "gridViewBackupLog");
+                RadGridView grid = SearchLog(frm, szRoot);
                 Assert.Equal(1, grid.Rows.Count);
-                Assert.Equal(new object[] { clsLang.clsLang.msg_explorer_create, szFile, BackupOf(szBackup, szFile), "winword.exe" },
-                             grid.Rows[0].Cells.Cast<GridViewCellInfo>().Skip(1).Take(4).Select(c => c.Value).ToArray());
+                Assert.Equal(new object[] { clsLang.clsLang.msg_explorer_create, szFile, BackupOf(szBackup, szFile), "winword.exe" }, RowValues(grid));
 
                 MainForm.Find<RadButton>(frm, "cmdDelete_Backup").PerformClick();
                 Assert.Equal(new[] { clsLang.clsLang.msg_log_delete_confirm }, lstMessages);
                 Assert.Equal(0, grid.Rows.Count);
                 MainForm.Find<RadButton>(frm, "cmdSearch_Backup").PerformClick();
                 Assert.Equal(0, grid.Rows.Count);
+            }
+            finally
+            {
+                DeleteLogRows(szRoot);
+                MainForm.Close(frm);
+            }
+        }
+
+        [Fact]
+        public void MonitorRename_BacksUpTheNewName_AndARepeatedMessageIsIgnored()
+        {
+            string szOld = Path.Combine(szRoot, "src", "old.doc");
+            string szNew = Source("new.doc");
+            string szBackup = Path.Combine(szRoot, "bk");
+
+            JaldeRel.frmBlockRansomMain frm = MainForm.Open();
+            try
+            {
+                SetBackupPolicy(frm, szBackup, Path.Combine(szRoot, "src"), "tmp");
+                SendMonitorMessage(frm, "5", szOld, szNew, "explorer.exe");
+                SendMonitorMessage(frm, "5", szOld, szNew, "explorer.exe");
+                TickBackupTimer(frm);
+
+                RadGridView grid = SearchLog(frm, szRoot);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(new object[] { clsLang.clsLang.msg_explorer_rename, szNew, BackupOf(szBackup, szNew), "explorer.exe" }, RowValues(grid));
             }
             finally
             {

@@ -43,6 +43,11 @@ namespace BlkRan.Tests
             });
         }
 
+        private static void AnswerMessageBox(DialogResult dwButton)
+        {
+            Answer("frmMyMessageBox", m => All(m).OfType<Button>().First(b => b.DialogResult == dwButton).PerformClick());
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -129,7 +134,7 @@ namespace BlkRan.Tests
                 Assert.Contains(szExe, arrShown);
 
                 Assert.Equal("1,1", Rows("select targetfolder = @p0, isbackup from tb_securefolder where folder = @p0", szFolder));
-                Assert.Equal("A,P,D,A", Rows("select allowtype, kind from tb_ransom_user_process where name in (@p0, @p1) order by allowtype", szPattern, szExe));
+                Assert.Equal("A,P;D,A", Rows("select allowtype, kind from tb_ransom_user_process where name in (@p0, @p1) order by allowtype", szPattern, szExe));
                 Assert.Equal("1,1,1", Rows("select start_ransom, deny_popup, kill_process from tb_ransom_option"));
 
                 // The driver holds the folder's write-callback rule, read back through its own session.
@@ -157,15 +162,46 @@ namespace BlkRan.Tests
             }
         }
 
-        /// <summary>WM_COPYDATA as the driver sends it: through Mono's SendMessage (XplatUI) under Mono, user32's elsewhere.</summary>
+        [Fact]
+        public void Apply_BlockingWithoutSecureFolder_IsRefusedAndNothingSaved()
+        {
+            JaldeRel.frmBlockRansomMain frm = MainForm.Open();
+            string szOption = Rows("select * from tb_ransom_option");
+            string szMessage = null;
+            try
+            {
+                ShowRansomPage(frm, "ransomPage_EditPolicy");
+                MainForm.Find<RadButton>(frm, "cmdSFSelectAll").PerformClick();
+                MainForm.Find<RadButton>(frm, "cmdSFDeleteItems").PerformClick();
+                RadButton cmdNext = MainForm.Find<RadButton>(frm, "cmdNext");
+                for (int i = 0; i < 4; i++)
+                {
+                    cmdNext.PerformClick();
+                }
+                MainForm.Find<RadToggleSwitch>(frm, "chkStartRansom").Value = true;
+                Answer("frmMyMessageBox", m =>
+                {
+                    szMessage = string.Join(" ", All(m).Select(c => c.Text));
+                    m.Close();
+                });
+                cmdNext.PerformClick();
+
+                Assert.Contains(clsLang.clsLang.msg_ransom_need_folder, szMessage);
+                Assert.True(MainForm.Find<Panel>(frm, "panRansomEdit").Visible);
+                Assert.Equal(szOption, Rows("select * from tb_ransom_option"));
+                AnswerMessageBox(DialogResult.Yes);
+                MainForm.Find<RadButton>(frm, "cmdCancel").PerformClick();
+            }
+            finally
+            {
+                MainForm.Close(frm);
+            }
+        }
+
+        /// <summary>WM_COPYDATA as the driver sends it, through Mono's own SendMessage (XplatUI): user32's does not reach Mono's windows.</summary>
         private static void SendCopyData(Form frm, int nCode, string szData)
         {
             Type typeXplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
-            if (typeXplat == null)
-            {
-                new clsCommon.main().SendCopyData(frm.Handle, nCode, szData);
-                return;
-            }
             clsCommon.main.COPYDATASTRUCT cds = new clsCommon.main.COPYDATASTRUCT { dwData = (IntPtr)nCode, cbData = (szData.Length + 1) * 2, lpData = szData };
             IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
             try
@@ -213,34 +249,36 @@ namespace BlkRan.Tests
                 ShowRansomPage(frm, "ransomPage_ViewLog");
                 RadGridView grid = MainForm.Find<RadGridView>(frm, "gridViewLog");
                 Func<string[]> shown = () => grid.Rows.Select(r => r.Cells[4].Value as string ?? "").Where(s => s.Contains(szId)).ToArray();
+                RadButton cmdSearch = MainForm.Find<RadButton>(frm, "cmdSearch");
+                RadCheckBox chkBlockLogOnly = MainForm.Find<RadCheckBox>(frm, "chkBlockLogOnly");
                 MainForm.Find<RadDateTimePicker>(frm, "dateFrom").Value = DateTime.Today.AddDays(1);
                 MainForm.Find<RadDateTimePicker>(frm, "dateTo").Value = DateTime.Today.AddDays(1);
-                MainForm.Find<RadButton>(frm, "cmdSearch").PerformClick();
+                cmdSearch.PerformClick();
                 Assert.Empty(shown());
                 MainForm.Find<RadDateTimePicker>(frm, "dateFrom").Value = DateTime.Today;
-                MainForm.Find<RadCheckBox>(frm, "chkBlockLogOnly").Checked = true;
-                MainForm.Find<RadButton>(frm, "cmdSearch").PerformClick();
+                chkBlockLogOnly.Checked = true;
+                cmdSearch.PerformClick();
                 Assert.Equal(new[] { szBlocked }, shown());
-                MainForm.Find<RadCheckBox>(frm, "chkBlockLogOnly").Checked = false;
-                MainForm.Find<RadButton>(frm, "cmdSearch").PerformClick();
+                chkBlockLogOnly.Checked = false;
+                cmdSearch.PerformClick();
                 Assert.Equal(new[] { szBlocked, szAllowed }, shown());
 
                 AnswerFileDialog(szXlsx, "Save");
-                Answer("frmMyMessageBox", m => All(m).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick());
+                AnswerMessageBox(DialogResult.OK);
                 ClickMenu(frm, "mnuExportToExcel");
                 using (SpreadsheetDocument doc = SpreadsheetDocument.Open(szXlsx, false))
                 {
                     Assert.Contains(szBlocked, doc.WorkbookPart.WorksheetParts.First().Worksheet.InnerText);
                 }
                 AnswerFileDialog(szTxt, "Save");
-                Answer("frmMyMessageBox", m => All(m).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick());
+                AnswerMessageBox(DialogResult.OK);
                 ClickMenu(frm, "mnuExportToCSV");
                 Assert.Contains(clsLang.clsLang.msg_alert_block + "\t", File.ReadAllLines(szTxt, Encoding.Unicode).Single(s => s.Contains(szBlocked)));
 
                 // Deletes the selected (current) row only, from the grid and the database.
                 grid.ClearSelection();
                 grid.CurrentRow = grid.Rows.Single(r => (string)r.Cells[4].Value == szBlocked);
-                Answer("frmMyMessageBox", m => All(m).OfType<Button>().First(b => b.DialogResult == DialogResult.Yes).PerformClick());
+                AnswerMessageBox(DialogResult.Yes);
                 MainForm.Find<RadButton>(frm, "cmdDelete").PerformClick();
                 Assert.Equal(new[] { szAllowed }, shown());
                 Assert.Equal("", Rows("select type from tb_ransom where filename = @p0", szBlocked));
