@@ -65,10 +65,6 @@ namespace Microsoft.VisualBasic.PowerPacks
             refContainer = container;
         }
 
-        public int Count => lstShapes.Count;
-
-        public Shape this[int index] => lstShapes[index];
-
         public void Add(Shape shape)
         {
             shape.refContainer = refContainer;

@@ -12,11 +12,11 @@ using Telerik.WinControls.UI;
 
 namespace Telerik.WinControls
 {
-    public enum ValueResetFlags { None = 0, Local = 1 }
+    public enum ValueResetFlags { Local = 1 }
 
-    public enum ElementVisibility { Visible, Hidden, Collapsed }
+    public enum ElementVisibility { Visible, Collapsed }
 
-    public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, Gel, Vista }
+    public enum GradientStyles { Solid, Linear }
 
     public enum RadDropDownStyle { DropDown, DropDownList }
 
@@ -177,19 +177,10 @@ namespace Telerik.WinControls
         /// <summary>Called with each element inserted.</summary>
         internal event Action<RadElement> Inserted;
 
-        public int Count => lstItems.Count;
-
-        public RadElement this[int index] => lstItems[index];
-
         public void Insert(int index, RadElement element)
         {
             lstItems.Insert(index, element);
             Inserted?.Invoke(element);
-        }
-
-        public void Add(RadElement element)
-        {
-            Insert(lstItems.Count, element);
         }
 
         public IEnumerator<RadElement> GetEnumerator() => lstItems.GetEnumerator();
@@ -345,15 +336,15 @@ namespace Telerik.WinControls.UI
         public Size SplitterCorrection { get; set; }
     }
 
-    public enum RadDirection { Left, Right, Up, Down }
+    public enum RadDirection { Up }
 
-    public enum ToggleStateMode { Click, Drag, Instant }
+    public enum ToggleStateMode { Click, Instant }
 
-    public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, EMail, TimeSpan }
+    public enum MaskType { Standard }
 
-    public enum FixedDocumentViewerMode { None, Pan, TextSelection }
+    public enum FixedDocumentViewerMode { TextSelection }
 
-    public enum ListViewType { ListView, IconsView, DetailsView }
+    public enum ListViewType { ListView, DetailsView }
 
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
 
@@ -398,20 +389,18 @@ namespace Telerik.WinControls.Primitives
 
 namespace Telerik.WinControls.Enumerations
 {
-    public enum ToggleState { Off, On, Indeterminate }
+    public enum ToggleState { Off, On }
 }
 
 namespace Telerik.WinControls.Themes
 {
-    /// <summary>A theme component; the stand-in draws plain WinForms, so it only names the theme.</summary>
+    /// <summary>A theme component; the stand-in draws plain WinForms, so the theme changes nothing.</summary>
     public class TelerikMetroTheme : Component
     {
-        public string ThemeName => "TelerikMetro";
     }
 
     public class TelerikMetroBlueTheme : Component
     {
-        public string ThemeName => "TelerikMetroBlue";
     }
 }
 

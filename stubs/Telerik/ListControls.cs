@@ -72,10 +72,6 @@ namespace Telerik.WinControls.UI
             refList = list;
         }
 
-        public int Count => lstColumns.Count;
-
-        public ListViewDetailColumn this[int index] => lstColumns[index];
-
         public void Add(ListViewDetailColumn column)
         {
             lstColumns.Add(column);
@@ -122,10 +118,6 @@ namespace Telerik.WinControls.UI
             refOwner = owner;
         }
 
-        public int Count => lstGroups.Count;
-
-        public ListViewDataItemGroup this[int index] => lstGroups[index];
-
         public void Add(ListViewDataItemGroup group)
         {
             group.refOwner = refOwner;
@@ -159,10 +151,6 @@ namespace Telerik.WinControls.UI
         {
             refOwner = owner;
         }
-
-        public int Count => lstItems.Count;
-
-        public ListViewDataItem this[int index] => lstItems[index];
 
         public void Add(ListViewDataItem item)
         {

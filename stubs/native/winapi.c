@@ -406,31 +406,19 @@ int CloseHandle(void *hObject)
     return FreeHandle((uintptr_t)hObject) ? 1 : Fail(ERROR_INVALID_HANDLE);
 }
 
-/* hKey is one of the predefined roots (RegistryHive values 0x80000000 .. 0x80000006). */
-static int32_t OpenKey(int32_t hKey, int bHasSubKey, uintptr_t *phkResult)
+/* hKey is one of the predefined roots (RegistryHive values 0x80000000 .. 0x80000006). The import
+   is CharSet.Auto, which binds the ANSI (UTF-8) name RegOpenKeyExA here. */
+int32_t RegOpenKeyExA(int32_t hKey, const char *lpSubKey, uint32_t ulOptions, int32_t samDesired, uintptr_t *phkResult)
 {
     uint32_t uRoot = (uint32_t)hKey;
-    if (phkResult == NULL || !bHasSubKey)
+    (void)ulOptions;
+    (void)samDesired;
+    if (phkResult == NULL || lpSubKey == NULL)
         return ERROR_INVALID_PARAMETER;
     if (uRoot < 0x80000000u || uRoot > 0x80000006u)
         return ERROR_INVALID_HANDLE;
     *phkResult = NewHandle();
     return *phkResult != 0 ? ERROR_SUCCESS : ERROR_NOT_ENOUGH_MEMORY;
-}
-
-/* CharSet.Auto is ANSI (UTF-8) under Mono on Linux, so Mono binds RegOpenKeyExA. */
-int32_t RegOpenKeyExA(int32_t hKey, const char *lpSubKey, uint32_t ulOptions, int32_t samDesired, uintptr_t *phkResult)
-{
-    (void)ulOptions;
-    (void)samDesired;
-    return OpenKey(hKey, lpSubKey != NULL, phkResult);
-}
-
-int32_t RegOpenKeyExW(int32_t hKey, const WCHAR *lpSubKey, uint32_t ulOptions, int32_t samDesired, uintptr_t *phkResult)
-{
-    (void)ulOptions;
-    (void)samDesired;
-    return OpenKey(hKey, lpSubKey != NULL, phkResult);
 }
 
 int32_t RegFlushKey(uintptr_t hKey)
@@ -666,15 +654,6 @@ void *FindWindowW(const WCHAR *lpClassName, const WCHAR *lpWindowName)
     return NULL;
 }
 
-void *FindWindowA(const char *lpClassName, const char *lpWindowName)
-{
-    if ((lpClassName != NULL && strcmp(lpClassName, g_szMonitorClass) == 0) ||
-        (lpWindowName != NULL && strcmp(lpWindowName, g_szMonitorClass) == 0))
-        return BACKUP_MONITOR_HWND;
-    errno = ERROR_FILE_NOT_FOUND;
-    return NULL;
-}
-
 /* The monitor takes its policy set and the main window handle through WM_COPYDATA and answers
    TRUE; every other message (such as its quit message 1029) answers 0. A window that does not
    exist answers 0 with ERROR_INVALID_WINDOW_HANDLE. */
@@ -692,9 +671,4 @@ intptr_t SendMessageW(void *hWnd, uint32_t Msg, uintptr_t wParam, intptr_t lPara
         return (pData != NULL && (pData->cbData == 0 || pData->lpData != NULL)) ? 1 : 0;
     }
     return 0;
-}
-
-intptr_t SendMessageA(void *hWnd, uint32_t Msg, uintptr_t wParam, intptr_t lParam)
-{
-    return SendMessageW(hWnd, Msg, wParam, lParam);
 }

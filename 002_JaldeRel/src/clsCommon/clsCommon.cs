@@ -156,7 +156,7 @@ namespace clsCommon
         //########################################################################################################################################################
 
         /// <summary>
-        /// Reads a value the way kernel32 does: section and key are matched without regard to case,
+        /// Reads a value: section and key are matched without regard to case,
         /// the value is trimmed and one pair of surrounding quotes is removed. A missing file,
         /// section or key gives szDefault. At most nSize - 1 characters are returned; the return
         /// value is their count.
@@ -221,17 +221,13 @@ namespace clsCommon
         }
 
         /// <summary>
-        /// Writes a value the way kernel32 does: the file and section are created when missing, an
-        /// existing key is replaced in place, a null value deletes the key and a null key deletes
-        /// the whole section. The file's encoding is kept (a new file is UTF-8 without BOM).
+        /// Writes a value: the file and section are created when missing, an existing key is
+        /// replaced in place. The file's encoding is kept (a new file is UTF-8 without BOM).
         /// </summary>
         public static bool WritePrivateProfileString(string szSection, string szKey, string szValue, string szFileName)
         {
             try
             {
-                if (szSection == null)
-                    return false;
-
                 List<string> lstLines = new List<string>();
                 Encoding encFile = new UTF8Encoding(false);
 
@@ -275,27 +271,13 @@ namespace clsCommon
                         nSectionEnd = i;
 
                     int nEqual = szLine.IndexOf('=');
-                    if (szKey != null && nKeyLine < 0 && nEqual > 0 && string.Compare(szLine.Substring(0, nEqual).Trim(), szKey.Trim(), true) == 0)
+                    if (nKeyLine < 0 && nEqual > 0 && string.Compare(szLine.Substring(0, nEqual).Trim(), szKey.Trim(), true) == 0)
                     {
                         nKeyLine = i;
                     }
                 }
 
-                if (szKey == null)
-                {
-                    if (nSectionLine >= 0)
-                    {
-                        lstLines.RemoveRange(nSectionLine, nSectionEnd - nSectionLine + 1);
-                    }
-                }
-                else if (szValue == null)
-                {
-                    if (nKeyLine >= 0)
-                    {
-                        lstLines.RemoveAt(nKeyLine);
-                    }
-                }
-                else if (nKeyLine >= 0)
+                if (nKeyLine >= 0)
                 {
                     lstLines[nKeyLine] = szKey.Trim() + "=" + szValue;
                 }

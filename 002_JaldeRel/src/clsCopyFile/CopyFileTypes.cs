@@ -4,7 +4,7 @@ using System.IO;
 namespace clsCopyFile
 {
     /// <summary>
-    /// Passed unchanged to CopyFileEx as dwCopyFlags, so the values are the Win32 COPY_FILE_* flags.
+    /// Passed unchanged to CopyFileEx as dwCopyFlags, so the values are the system's COPY_FILE_* flags.
     /// </summary>
     [Flags]
     public enum CopyFileOptions
@@ -16,15 +16,12 @@ namespace clsCopyFile
     }
 
     /// <summary>
-    /// The progress code handed back to CopyFileEx: PROGRESS_CONTINUE, PROGRESS_CANCEL,
-    /// PROGRESS_STOP and PROGRESS_QUIET.
+    /// The progress code handed back to CopyFileEx: PROGRESS_CONTINUE and PROGRESS_CANCEL.
     /// </summary>
     public enum CopyFileCallbackAction
     {
         Continue = 0,
-        Cancel = 1,
-        Stop = 2,
-        Quiet = 3
+        Cancel = 1
     }
 
     /// <summary>
