@@ -446,9 +446,6 @@ namespace Telerik.WinControls.UI.Localization
 // Namespaces the program imports without using a type from them.
 namespace Telerik.WinControls.Data { internal static class NamespacePlaceholder { } }
 namespace Telerik.WinControls.UI.Export { internal static class NamespacePlaceholder { } }
-namespace Telerik.WinControls.Export { internal static class NamespacePlaceholder { } }
 namespace Telerik.WinControls.Keyboard { internal static class NamespacePlaceholder { } }
-namespace Telerik.WinControls.Styles { internal static class NamespacePlaceholder { } }
 namespace Telerik.WinControls.Layouts { internal static class NamespacePlaceholder { } }
 namespace Telerik.WinControls.Commands { internal static class NamespacePlaceholder { } }
-namespace Telerik.WinControls.UI.Docking { internal static class NamespacePlaceholder { } }

@@ -734,7 +734,7 @@ namespace Telerik.WinControls.UI
                         }
                         catch (ArgumentOutOfRangeException)
                         {
-                            // Mono's DataGridView fails to scroll to the row while it is too small to
+                            // The runtime's DataGridView fails to scroll to the row while it is too small to
                             // show any row; the row is still selected below.
                         }
                         dgvGrid.Rows[idx].Selected = true;

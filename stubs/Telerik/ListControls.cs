@@ -72,6 +72,8 @@ namespace Telerik.WinControls.UI
             refList = list;
         }
 
+        public ListViewDetailColumn this[int index] => lstColumns[index];
+
         public void Add(ListViewDetailColumn column)
         {
             lstColumns.Add(column);

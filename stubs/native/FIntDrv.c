@@ -88,7 +88,7 @@ static WCHAR WLower(WCHAR c)
     return (c >= 'A' && c <= 'Z') ? (WCHAR)(c + 32) : c;
 }
 
-/* Paths and process names on Windows compare without case. */
+/* Paths and process names compare without case, as the driver compares them. */
 static int WEqualNoCase(const WCHAR *a, const WCHAR *b)
 {
     if (a == NULL)

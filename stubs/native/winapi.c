@@ -5,8 +5,8 @@
  *
  * Only the called functions, doing their work on Linux:
  *   CopyFileExW       copies the file, calls the progress routine, honours pbCancel and the
- *                     routine's PROGRESS_CANCEL/PROGRESS_STOP/PROGRESS_QUIET answers.
- *   MoveFileExW       moves the file; with MOVEFILE_DELAY_UNTIL_REBOOT it records the pending move
+ *                     routine's PROGRESS_CANCEL answer.
+ *   MoveFileExW       the program's only move, MOVEFILE_DELAY_UNTIL_REBOOT: records the pending move
  *                     as a line "source<TAB>destination<TAB>flags" in
  *                     $TMPDIR/PendingFileRenameOperations.txt (/tmp when TMPDIR is unset).
  *   GetLastInputInfo  the time of the last keyboard/mouse input on the X display (MIT-SCREEN-SAVER
@@ -56,22 +56,16 @@ typedef uint16_t WCHAR;
 #define ERROR_NOT_ENOUGH_MEMORY 8
 #define ERROR_WRITE_FAULT 29
 #define ERROR_READ_FAULT 30
-#define ERROR_FILE_EXISTS 80
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_DISK_FULL 112
 #define ERROR_ALREADY_EXISTS 183
 #define ERROR_REQUEST_ABORTED 1235
 
-#define COPY_FILE_FAIL_IF_EXISTS 0x1
 #define CALLBACK_CHUNK_FINISHED 0
 #define CALLBACK_STREAM_SWITCH 1
 #define PROGRESS_CONTINUE 0
 #define PROGRESS_CANCEL 1
-#define PROGRESS_STOP 2
-#define PROGRESS_QUIET 3
 
-#define MOVEFILE_REPLACE_EXISTING 0x1
-#define MOVEFILE_COPY_ALLOWED 0x2
 #define MOVEFILE_DELAY_UNTIL_REBOOT 0x4
 
 #define WM_COPYDATA 0x004A
@@ -173,7 +167,7 @@ static int WEqualAscii(const WCHAR *w, const char *a)
 
 /* Copies szSrc to szDst; 1 on success, else 0 with the Win32 error in errno. */
 static int CopyPath(const char *szSrc, const char *szDst, PROGRESS_ROUTINE lpProgressRoutine, void *lpData,
-                    int32_t *pbCancel, int32_t dwCopyFlags)
+                    int32_t *pbCancel)
 {
     int fdIn = open(szSrc, O_RDONLY);
     if (fdIn < 0)
@@ -184,37 +178,28 @@ static int CopyPath(const char *szSrc, const char *szDst, PROGRESS_ROUTINE lpPro
         close(fdIn);
         return Fail(ERROR_ACCESS_DENIED);
     }
-    int oflags = O_WRONLY | O_CREAT | O_TRUNC;
-    if (dwCopyFlags & COPY_FILE_FAIL_IF_EXISTS)
-        oflags |= O_EXCL;
-    int fdOut = open(szDst, oflags, st.st_mode & 0777);
+    int fdOut = open(szDst, O_WRONLY | O_CREAT | O_TRUNC, st.st_mode & 0777);
     if (fdOut < 0)
     {
-        int dwError = (errno == EEXIST) ? ERROR_FILE_EXISTS : Win32FromErrno(errno);
+        int dwError = Win32FromErrno(errno);
         close(fdIn);
         return Fail(dwError);
     }
 
     int64_t llTotal = st.st_size, llDone = 0;
-    int bQuiet = (lpProgressRoutine == NULL);
     int dwResult = PROGRESS_CONTINUE;
     int dwError = ERROR_SUCCESS;
     char *pBuffer = malloc(COPY_CHUNK);
     if (pBuffer == NULL)
         dwError = ERROR_NOT_ENOUGH_MEMORY;
 
-    /* Like Windows: one stream-switch call before the first byte, then one call per chunk. */
-    if (dwError == ERROR_SUCCESS && !bQuiet)
+    /* As CopyFileEx does: one stream-switch call before the first byte, then one call per chunk. */
+    if (dwError == ERROR_SUCCESS && lpProgressRoutine != NULL)
         dwResult = lpProgressRoutine(llTotal, 0, llTotal, 0, 1, CALLBACK_STREAM_SWITCH,
                                      (void *)(intptr_t)fdIn, (void *)(intptr_t)fdOut, lpData);
     while (dwError == ERROR_SUCCESS)
     {
-        if (dwResult == PROGRESS_QUIET)
-        {
-            bQuiet = 1;
-            dwResult = PROGRESS_CONTINUE;
-        }
-        if (dwResult == PROGRESS_CANCEL || dwResult == PROGRESS_STOP || (pbCancel != NULL && *pbCancel != 0))
+        if (dwResult == PROGRESS_CANCEL || (pbCancel != NULL && *pbCancel != 0))
         {
             dwError = ERROR_REQUEST_ABORTED;
             break;
@@ -240,7 +225,7 @@ static int CopyPath(const char *szSrc, const char *szDst, PROGRESS_ROUTINE lpPro
             nOff += nWritten;
         }
         llDone += nRead;
-        if (dwError == ERROR_SUCCESS && !bQuiet)
+        if (dwError == ERROR_SUCCESS && lpProgressRoutine != NULL)
             dwResult = lpProgressRoutine(llTotal, llDone, llTotal, llDone, 1, CALLBACK_CHUNK_FINISHED,
                                          (void *)(intptr_t)fdIn, (void *)(intptr_t)fdOut, lpData);
     }
@@ -255,11 +240,12 @@ static int CopyPath(const char *szSrc, const char *szDst, PROGRESS_ROUTINE lpPro
     close(fdIn);
     if (close(fdOut) != 0 && dwError == ERROR_SUCCESS)
         dwError = ERROR_WRITE_FAULT;
-    /* PROGRESS_STOP leaves the partial file for a restart; every other failure removes it. */
-    if (dwError != ERROR_SUCCESS && dwResult != PROGRESS_STOP)
-        unlink(szDst);
+    /* A failed or cancelled copy removes the partial file. */
     if (dwError != ERROR_SUCCESS)
+    {
+        unlink(szDst);
         return Fail(dwError);
+    }
     return 1;
 }
 
@@ -274,7 +260,7 @@ int CopyFileExW(const WCHAR *lpExistingFileName, const WCHAR *lpNewFileName, PRO
     if (szSrc == NULL || szDst == NULL)
         errno = ERROR_NOT_ENOUGH_MEMORY;
     else
-        bRet = CopyPath(szSrc, szDst, lpProgressRoutine, lpData, pbCancel, dwCopyFlags);
+        bRet = CopyPath(szSrc, szDst, lpProgressRoutine, lpData, pbCancel);
     int dwError = errno;
     free(szSrc);
     free(szDst);
@@ -295,7 +281,7 @@ static int RecordPendingMove(const char *szSrc, const char *szDst, uint32_t dwFl
     int bRet = 0;
     if (f != NULL)
     {
-        bRet = fprintf(f, "%s\t%s\t%u\n", szSrc, szDst != NULL ? szDst : "", dwFlags) > 0;
+        bRet = fprintf(f, "%s\t%s\t%u\n", szSrc, szDst, dwFlags) > 0;
         if (fclose(f) != 0)
             bRet = 0;
     }
@@ -305,30 +291,18 @@ static int RecordPendingMove(const char *szSrc, const char *szDst, uint32_t dwFl
 
 int MoveFileExW(const WCHAR *lpExistingFileName, const WCHAR *lpNewFileName, uint32_t dwFlags)
 {
-    if (lpExistingFileName == NULL || (lpNewFileName == NULL && !(dwFlags & MOVEFILE_DELAY_UNTIL_REBOOT)))
+    if (lpExistingFileName == NULL || lpNewFileName == NULL || !(dwFlags & MOVEFILE_DELAY_UNTIL_REBOOT))
         return Fail(ERROR_INVALID_PARAMETER);
     char *szSrc = ToUtf8(lpExistingFileName, 1);
-    char *szDst = lpNewFileName != NULL ? ToUtf8(lpNewFileName, 1) : NULL;
+    char *szDst = ToUtf8(lpNewFileName, 1);
     int bRet = 0;
     struct stat st;
-    if (szSrc == NULL || (lpNewFileName != NULL && szDst == NULL))
+    if (szSrc == NULL || szDst == NULL)
         errno = ERROR_NOT_ENOUGH_MEMORY;
     else if (lstat(szSrc, &st) != 0)
         errno = Win32FromErrno(errno);
-    else if (dwFlags & MOVEFILE_DELAY_UNTIL_REBOOT)
-        bRet = RecordPendingMove(szSrc, szDst, dwFlags);
-    else if (!(dwFlags & MOVEFILE_REPLACE_EXISTING) && lstat(szDst, &st) == 0)
-        errno = ERROR_ALREADY_EXISTS;
-    else if (rename(szSrc, szDst) == 0)
-        bRet = 1;
-    else if (errno == EXDEV && (dwFlags & MOVEFILE_COPY_ALLOWED))
-    {
-        bRet = CopyPath(szSrc, szDst, NULL, NULL, NULL, 0);
-        if (bRet && unlink(szSrc) != 0)
-            bRet = Fail(Win32FromErrno(errno));
-    }
     else
-        errno = Win32FromErrno(errno);
+        bRet = RecordPendingMove(szSrc, szDst, dwFlags);
     int dwError = errno;
     free(szSrc);
     free(szDst);
@@ -458,7 +432,7 @@ static int (*g_XssQueryExtension)(void *, int *, int *);
 static void *(*g_XssAllocInfo)(void);
 static int (*g_XssQueryInfo)(void *, unsigned long, void *);
 
-/* Milliseconds on the clock Mono's Environment.TickCount reads (CLOCK_MONOTONIC). */
+/* Milliseconds on the clock Environment.TickCount reads here (CLOCK_MONOTONIC). */
 static uint32_t TickCount(void)
 {
     struct timespec ts;
@@ -534,7 +508,7 @@ int RegisterHotKey(void *hWnd, int id, uint32_t fsModifiers, uint32_t vk)
     int bRet = 0, dwError = ERROR_NOT_ENOUGH_MEMORY;
     pthread_mutex_lock(&g_Lock);
     int i;
-    /* Windows frees the hot keys of a destroyed window. A form's window is destroyed and made anew
+    /* The system frees the hot keys of a destroyed window. A form's window is destroyed and made anew
        whenever its handle is recreated (e.g. ShowInTaskbar changed), which this table does not
        see; so the same id registered from another window takes the key over. */
     for (i = 0; i < g_HotKeyCount; i++)

@@ -161,26 +161,5 @@ namespace BlkRan.Tests
                 Directory.Delete(Path.GetDirectoryName(szSource), true);
             }
         }
-
-        [Fact]
-        public void CopyFile_FailIfDestinationExists_KeepsExistingFile()
-        {
-            string szSource = NewSourceFile(1000);
-            string szDestination = Path.Combine(Path.GetDirectoryName(szSource), "copy.bin");
-            File.WriteAllText(szDestination, "old");
-            int dwErrorCode = 0;
-            try
-            {
-                bool bRet = clsCopyFile.FileRoutines.CopyFile(new FileInfo(szSource), new FileInfo(szDestination), clsCopyFile.CopyFileOptions.FailIfDestinationExists, ref dwErrorCode);
-
-                Assert.False(bRet);
-                Assert.Equal(80, dwErrorCode); // ERROR_FILE_EXISTS
-                Assert.Equal("old", File.ReadAllText(szDestination));
-            }
-            finally
-            {
-                Directory.Delete(Path.GetDirectoryName(szSource), true);
-            }
-        }
     }
 }

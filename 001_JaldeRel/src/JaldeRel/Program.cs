@@ -45,7 +45,7 @@ namespace JaldeRel
         {
             clsLog.main refLog = new clsLog.main();
 
-            // The registry helpers read these flags, and GetProductVersion already reads the registry.
+            // The registry routines read these flags, and GetProductVersion already reads the registry.
             clsGlobal.clsGlobal.g_IsAdmin = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
             clsGlobal.clsGlobal.g_Is64OS = Environment.Is64BitOperatingSystem;
             clsGlobal.clsGlobal.g_Is64App = Environment.Is64BitProcess;

@@ -7,7 +7,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 namespace ExportToExcel
 {
     /// <summary>
-    /// Writes a DataSet to an Excel workbook (.xlsx, Open XML).
+    /// Writes a DataSet to a workbook file (.xlsx, Open XML).
     /// </summary>
     public class CreateExcelFile
     {
@@ -80,7 +80,7 @@ namespace ExportToExcel
         }
 
         /// <summary>
-        /// Excel sheet names are 1-31 characters without : \ / ? * [ ].
+        /// Sheet names are 1-31 characters without : \ / ? * [ ].
         /// </summary>
         private static string SheetName(string szTableName, uint dwSheetId)
         {

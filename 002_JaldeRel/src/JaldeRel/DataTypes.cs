@@ -85,7 +85,7 @@ namespace JaldeRel
     }
 
     /// <summary>
-    /// user32 GetLastInputInfo record: cbSize must be set to the struct size, dwTime receives the
+    /// GetLastInputInfo record: cbSize must be set to the struct size, dwTime receives the
     /// tick count of the last input.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
@@ -98,7 +98,7 @@ namespace JaldeRel
     /// <summary>
     /// Provider of the grid texts, set as the grids' current provider at start. The language files
     /// (clsLang) hold no text for the ids the grids ask for (RadGridStringId), so it hands back
-    /// Telerik's own texts (the base GetLocalizedString).
+    /// the grid library's own texts (the base GetLocalizedString).
     /// </summary>
     public class MyLocalizationProvider : RadGridLocalizationProvider
     {

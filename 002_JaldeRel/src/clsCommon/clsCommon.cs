@@ -32,7 +32,7 @@ namespace clsCommon
     }
 
     /// <summary>
-    /// Shared helpers of the program: message box, INI files, grid and button helpers, path checks,
+    /// Shared routines of the program: message box, INI files, grids and buttons, path checks,
     /// strings, time, encryption of the product information, and the messages to the backup monitor.
     /// </summary>
     public class main
@@ -106,7 +106,7 @@ namespace clsCommon
         private clsLog.main refLog = new clsLog.main();
 
         //########################################################################################################################################################
-        //## Windows API
+        //## System calls
         //########################################################################################################################################################
         [DllImport("user32.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode, ExactSpelling = true)]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
@@ -156,10 +156,9 @@ namespace clsCommon
         //########################################################################################################################################################
 
         /// <summary>
-        /// Reads a value: section and key are matched without regard to case,
-        /// the value is trimmed and one pair of surrounding quotes is removed. A missing file,
-        /// section or key gives szDefault. At most nSize - 1 characters are returned; the return
-        /// value is their count.
+        /// Reads a value: section and key are matched without regard to case, the value is trimmed
+        /// and one pair of surrounding quotes is removed. A missing file, section or key gives
+        /// szDefault. At most nSize - 1 characters are returned; the return value is their count.
         /// </summary>
         public static int GetPrivateProfileString(string szSection, string szKey, string szDefault, StringBuilder sbReturn, int nSize, string szFileName)
         {
@@ -202,7 +201,7 @@ namespace clsCommon
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(string.Format("[INI] Fail to read {0}: {1}", szFileName, ex.Message));
+                new clsLog.main().WriteLogFile(string.Format("Error GetPrivateProfileString File={0} Error={1}", szFileName, ex.Message), clsLog.main.LogType.Error);
             }
 
             if (nSize <= 0)
@@ -303,7 +302,7 @@ namespace clsCommon
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(string.Format("[INI] Fail to write {0}: {1}", szFileName, ex.Message));
+                new clsLog.main().WriteLogFile(string.Format("Error WritePrivateProfileString File={0} Error={1}", szFileName, ex.Message), clsLog.main.LogType.Error);
                 return false;
             }
         }
@@ -614,7 +613,7 @@ namespace clsCommon
         }
 
         /// <summary>
-        /// Starts the program with Windows (the user's Run key) or stops doing so.
+        /// Starts the program at the user's logon (the user's Run key) or stops doing so.
         /// </summary>
         public void AutoRunInstall(bool bAutoRun, string szProductName, string szExePath)
         {
@@ -644,7 +643,7 @@ namespace clsCommon
 
         /// <summary>
         /// True when the path is short enough for the file system (248 characters, the longest
-        /// folder name Windows takes); otherwise false, with a message when bDisplayMessage.
+        /// folder path the system takes); otherwise false, with a message when bDisplayMessage.
         /// </summary>
         public bool checkTooLongFile(Form parent, string szPath, bool bDisplayMessage = true)
         {
@@ -662,9 +661,9 @@ namespace clsCommon
         }
 
         /// <summary>
-        /// False for a system folder (Windows, Program Files, ProgramData and the program's own data
-        /// folder, with their subfolders) when bCheckSystemFolder, and for the system drive itself
-        /// unless bAllowSystemDrive. szMessage is shown when bDisplayMessage.
+        /// False for a system folder (the system root, Program Files, ProgramData and the program's
+        /// own data folder, with their subfolders) when bCheckSystemFolder, and for the system drive
+        /// itself unless bAllowSystemDrive. szMessage is shown when bDisplayMessage.
         /// </summary>
         public bool IsAllowedFolder(Form parent, string szPath, bool bCheckSystemFolder, bool bDisplayMessage, string szMessage, bool bAllowSystemDrive = true)
         {

@@ -8,7 +8,7 @@ using System.Text;
 namespace clsWEB
 {
     /// <summary>
-    /// HTTP client for the vendor web server: form-encoded POST with a JSON text answer, and file
+    /// HTTP client for the product's web server: form-encoded POST with a JSON text answer, and file
     /// download. The callers pass the server's fixed addresses; when the program's .config holds
     /// appSettings "WebServerBase" (e.g. "http://127.0.0.1:8765"), its scheme and host replace
     /// those of every address, the path and query stay.

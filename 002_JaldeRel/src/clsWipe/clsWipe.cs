@@ -68,12 +68,12 @@ namespace clsWipe
         /// <summary>
         /// Copies every file of sourceDirectories into szBackupFolder. With bBasedOnAllow only the
         /// extensions in extFilter are copied, otherwise every extension but those. Files over
-        /// dwMaxSize bytes (when above zero), in the Windows folder or in the backup folder are left
+        /// dwMaxSize bytes (when above zero), in the system folder or in the backup folder are left
         /// out. Returns 1 done, 2 cancelled after some files were copied, 3 cancelled before any, 4
-        /// nothing to copy, 6 not enough free space, 7 a copy failed (iLastError holds the Win32
-        /// code; a full disk stops the run, other failures are skipped). dwCopySize is the number of
-        /// files to copy, dwBackupSize the number copied, dwCopySize_Total the bytes to copy and
-        /// dwBackupSize_Total the free bytes of the backup drive.
+        /// nothing to copy, 6 not enough free space, 7 a copy failed (iLastError holds the system's
+        /// error code; a full disk stops the run, other failures are skipped). dwCopySize is the
+        /// number of files to copy, dwBackupSize the number copied, dwCopySize_Total the bytes to
+        /// copy and dwBackupSize_Total the free bytes of the backup drive.
         /// </summary>
         public int StartBackupFile(List<string> sourceDirectories, List<string> extFilter, string szBackupFolder, bool bBasedOnAllow, long dwMaxSize,
                                    ref long dwCopySize, ref long dwBackupSize, ref long dwCopySize_Total, ref long dwBackupSize_Total, ref int iLastError)
@@ -166,7 +166,7 @@ namespace clsWipe
 
         /// <summary>
         /// Backs up one file to its place under szBackupFolder. szBackupFile receives the backup
-        /// path, iSts the Win32 error code of a failure (0 when it succeeds).
+        /// path, iSts the system's error code of a failure (0 when it succeeds).
         /// </summary>
         public bool EachFileBackUp(string szSource, string szBackupFolder, ref string szBackupFile, ref int iSts)
         {
