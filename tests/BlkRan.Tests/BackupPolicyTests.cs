@@ -24,7 +24,7 @@ namespace BlkRan.Tests
             Timer tmr = new Timer { Interval = 200 };
             tmr.Tick += (s, e) =>
             {
-                foreach (Form frmOpen in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form frmOpen in MainForm.OpenForms().ToList())
                 {
                     if (frmOpen.GetType().Name == "frmMyMessageBox")
                     {

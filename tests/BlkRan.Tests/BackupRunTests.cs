@@ -22,7 +22,7 @@ namespace BlkRan.Tests
             // Answers the program's message boxes with their first button (OK / Yes), keeping their text.
             tmrAnswer.Tick += delegate
             {
-                foreach (Form frmBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "frmMyMessageBox" && f.Visible).ToList())
+                foreach (Form frmBox in MainForm.OpenForms().Where(f => f.GetType().Name == "frmMyMessageBox" && f.Visible).ToList())
                 {
                     lstMessages.Add(frmBox.Controls.OfType<Label>().First().Text);
                     ((Button)frmBox.AcceptButton).PerformClick();

@@ -20,7 +20,7 @@ namespace BlkRan.Tests
                 tmr.Interval = 100;
                 tmr.Tick += (s, e) =>
                 {
-                    foreach (Form frmBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "frmMyMessageBox").ToList())
+                    foreach (Form frmBox in MainForm.OpenForms().Where(f => f.GetType().Name == "frmMyMessageBox").ToList())
                     {
                         szMessages += "|" + frmBox.Controls.OfType<Label>().Single().Text;
                         frmBox.Close();
@@ -86,7 +86,7 @@ namespace BlkRan.Tests
                 tick.Invoke(frm, new object[] { null, EventArgs.Empty });
             }
             Application.DoEvents();
-            bool bNotice = Application.OpenForms.Cast<Form>().Any(f => f.Controls.OfType<Label>().Any(l => l.Text == clsLang.clsLang.msg_versionup_title));
+            bool bNotice = MainForm.OpenForms().Any(f => f.Controls.OfType<Label>().Any(l => l.Text == clsLang.clsLang.msg_versionup_title));
             return File.Exists(clsGlobal.clsGlobal.g_DownloadFolder + "\\" + szFileName) + "|" + bNotice;
         }
 

@@ -42,5 +42,20 @@ namespace BlkRan.Tests
         {
             return (T)parent.Controls.Find(szName, true).Single();
         }
+
+        /// <summary>The open forms now; the form's splash thread may open or close its own form meanwhile.</summary>
+        internal static Form[] OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
     }
 }

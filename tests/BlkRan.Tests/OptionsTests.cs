@@ -24,7 +24,7 @@ namespace BlkRan.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    foreach (Form form in MainForm.OpenForms().Where(f => f.Modal && f.Visible).ToList())
                     {
                         listShown.Add(form.Name + ": " + string.Join(" ", form.Controls.OfType<Control>().Select(c => c.Text)));
                         if (form is JaldeRel.frmLogon)
@@ -301,7 +301,7 @@ namespace BlkRan.Tests
                 JaldeRel.frmBlockRansomMain frm = OpenWithOwnPipe(false);
                 try
                 {
-                    Form notice = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Name == "frmModelessNotify");
+                    Form notice = MainForm.OpenForms().SingleOrDefault(f => f.Name == "frmModelessNotify");
                     Assert.Equal(i == 0, notice != null);
                     if (notice != null)
                     {

@@ -23,7 +23,7 @@ namespace BlkRan.Tests
             Timer tmr = new Timer { Interval = 100 };
             tmr.Tick += (s, e) =>
             {
-                Form frmOpen = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == szFormType);
+                Form frmOpen = MainForm.OpenForms().FirstOrDefault(f => f.Visible && f.GetType().Name == szFormType);
                 if (frmOpen != null)
                 {
                     tmr.Dispose();
@@ -241,7 +241,7 @@ namespace BlkRan.Tests
                 // Type, file, process, process path, split by the program's delimiter; only a block is alerted.
                 SendCopyData(frm, 4, "D\t\t\t" + szBlocked + "\t\t\tevil.exe\t\t\tC:\\bad\\evil.exe");
                 SendCopyData(frm, 4, "A\t\t\t" + szAllowed + "\t\t\tgood.exe\t\t\tC:\\good\\good.exe");
-                Form[] arrAlerts = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AlertForm").ToArray();
+                Form[] arrAlerts = MainForm.OpenForms().Where(f => f.GetType().Name == "AlertForm").ToArray();
                 Assert.Single(arrAlerts.Where(f => All(f).Any(c => c.Text.Contains(szBlocked))));
                 Assert.DoesNotContain(arrAlerts, f => All(f).Any(c => c.Text.Contains(szAllowed)));
                 Assert.Equal("D,evil.exe", Rows("select type, process from tb_ransom where filename = @p0", szBlocked));

@@ -130,7 +130,7 @@ namespace BlkRan.Tests
                 Timer timer = new Timer { Interval = 300 };
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form openForm in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form openForm in MainForm.OpenForms().ToList())
                     {
                         if (openForm != frm && openForm.Modal)
                         {
