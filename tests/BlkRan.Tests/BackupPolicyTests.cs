@@ -15,6 +15,32 @@ namespace BlkRan.Tests
         [DllImport("libFIntDrv.so", CharSet = CharSet.Unicode)]
         private static extern int Flt_AFP_GetEntryFromName(int lpSession, string sFileInc, string sFileExc);
 
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string szDisplay);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XGetWindowAttributes(IntPtr pDisplay, IntPtr hWindow, byte[] arrAttributes);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr pDisplay);
+
+        /// <summary>Whether the X server draws the control: its window and every window above it are mapped (map_state IsViewable).</summary>
+        private static bool IsViewable(Control ctl)
+        {
+            Application.DoEvents();
+            IntPtr pDisplay = XOpenDisplay(null);
+            try
+            {
+                // XWindowAttributes on 64-bit Linux: map_state is the int at byte 92.
+                byte[] arrAttributes = new byte[256];
+                return XGetWindowAttributes(pDisplay, ctl.Handle, arrAttributes) != 0 && BitConverter.ToInt32(arrAttributes, 92) == 2;
+            }
+            finally
+            {
+                XCloseDisplay(pDisplay);
+            }
+        }
+
         private readonly List<string> lstMessages = new List<string>();
         private readonly Queue<Tuple<string, Action<Form>>> queDialogs = new Queue<Tuple<string, Action<Form>>>();
 
@@ -82,9 +108,9 @@ namespace BlkRan.Tests
             string szRoot = Path.Combine(Path.GetTempPath(), "bkpolicy" + Guid.NewGuid().ToString("N").Substring(0, 8));
             string szSource = Path.Combine(szRoot, "Docs");
             Directory.CreateDirectory(szSource);
-            // The program checks the backup folder as a Windows path (no '/'); MONO_IOMAP maps the backslashes.
-            string szBackup = szRoot.Replace('/', '\\') + "\\Backup";
-            Assert.True(JaldeRel.Program.InitializeProgram());
+            // The folder dialog gives this system's path, to which the program adds "\Backup"; MONO_IOMAP maps the backslash.
+            string szBackup = szRoot + "\\Backup";
+            MainForm.Initialize();
             ResetBackupPolicy();
             Timer tmrWatch = StartWatcher();
             try
@@ -94,7 +120,9 @@ namespace BlkRan.Tests
                 {
                     RadButton cmdNext = MainForm.Find<RadButton>(frm, "cmdNext_Backup");
 
-                    // Step 0: a source folder from the folder dialog, which opens at the last folder and is accepted.
+                    // Step 0: both tabs and the secure folders' grid are on the screen; a source folder from the
+                    // folder dialog, which opens at the last folder and is accepted.
+                    Assert.True(IsViewable(MainForm.Find<RadGridView>(frm, "gridBackupRansomWareFolder")));
                     MainForm.Find<RadPageView>(frm, "BF_PageMain").SelectedPage = MainForm.Find<RadPageViewPage>(frm, "BF_UserDefined");
                     clsGlobal.clsGlobal.g_InitialDialog = szSource;
                     queDialogs.Enqueue(Tuple.Create<string, Action<Form>>("DialogForm", d => All(d).OfType<Button>().Single(b => b.Text == "OK").PerformClick()));
@@ -123,8 +151,11 @@ namespace BlkRan.Tests
                     MainForm.Find<RadGridView>(frm, "gridBackupProcess_PreDefined").Rows.Single(r => (string)r.Cells[4].Value == "powerpnt.exe").Cells[1].Value = false;
                     cmdNext.PerformClick();
 
-                    // Step 4: the backup folder.
-                    MainForm.Find<RadTextBox>(frm, "txtBackupFolder").Text = szBackup;
+                    // Step 4: the backup folder from the folder dialog.
+                    clsGlobal.clsGlobal.g_InitialDialog = szRoot;
+                    queDialogs.Enqueue(Tuple.Create<string, Action<Form>>("DialogForm", d => All(d).OfType<Button>().Single(b => b.Text == "OK").PerformClick()));
+                    MainForm.Find<RadButton>(frm, "cmdBackupFolder").PerformClick();
+                    Assert.Equal(szBackup, MainForm.Find<RadTextBox>(frm, "txtBackupFolder").Text);
                     cmdNext.PerformClick();
 
                     // Step 5: popup, 300 MB, started; Next is Apply.
@@ -178,7 +209,7 @@ namespace BlkRan.Tests
         [Fact]
         public void Apply_WithBackupOnAndNoSourceFolder_StaysInTheWizardAndSavesNothing()
         {
-            Assert.True(JaldeRel.Program.InitializeProgram());
+            MainForm.Initialize();
             ResetBackupPolicy();
             Timer tmrWatch = StartWatcher();
             JaldeRel.frmBlockRansomMain frm = OpenBackupEdit();

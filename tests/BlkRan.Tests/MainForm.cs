@@ -10,14 +10,20 @@ namespace BlkRan.Tests
     /// <summary>Opens and closes the main form as the program does, for the tests that drive it.</summary>
     internal static class MainForm
     {
-        /// <summary>The start as Program.Main runs it after a successful logon (which makes this copy the master).</summary>
-        internal static JaldeRel.frmBlockRansomMain Open()
+        /// <summary>Program.InitializeProgram with the language already chosen, so that no language dialog waits for an answer.</summary>
+        internal static void Initialize()
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
             {
                 key.SetValue("Language", "en");
             }
             Assert.True(JaldeRel.Program.InitializeProgram());
+        }
+
+        /// <summary>The start as Program.Main runs it after a successful logon (which makes this copy the master).</summary>
+        internal static JaldeRel.frmBlockRansomMain Open()
+        {
+            Initialize();
             clsGlobal.clsGlobal.g_IsMaster = true;
 
             JaldeRel.frmBlockRansomMain frm = new JaldeRel.frmBlockRansomMain();

@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -263,11 +262,7 @@ namespace BlkRan.Tests
         /// <summary>The start as MainForm.Open does it, as master or guest, with a pipe of its own.</summary>
         private static JaldeRel.frmBlockRansomMain OpenWithOwnPipe(bool bMaster)
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
-            {
-                key.SetValue("Language", "en");
-            }
-            Assert.True(JaldeRel.Program.InitializeProgram());
+            MainForm.Initialize();
             clsGlobal.clsGlobal.g_IsMaster = bMaster;
             clsGlobal.clsGlobal.g_PipeNameOfMainApp = "BlkRan.Tests " + Guid.NewGuid().ToString("N");
             JaldeRel.frmBlockRansomMain frm = new JaldeRel.frmBlockRansomMain();

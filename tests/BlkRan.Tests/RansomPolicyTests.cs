@@ -232,7 +232,7 @@ namespace BlkRan.Tests
             string szAllowed = Path.Combine(Path.GetTempPath(), "allowed" + szId + ".docx");
             string szXlsx = Path.Combine(Path.GetTempPath(), "log" + szId + ".xlsx");
             string szTxt = Path.Combine(Path.GetTempPath(), "log" + szId + ".txt");
-            Assert.True(JaldeRel.Program.InitializeProgram());
+            MainForm.Initialize();
             string szOption = Rows("select start_ransom, deny_popup from tb_ransom_option");
             Rows("update tb_ransom_option set start_ransom = 1, deny_popup = 1");
             JaldeRel.frmBlockRansomMain frm = MainForm.Open();

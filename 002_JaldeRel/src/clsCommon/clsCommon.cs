@@ -78,9 +78,9 @@ namespace clsCommon
         public static string G_PipeName = "dalmeTix Service";
 
         /// <summary>
-        /// Characters that may not appear in a full path (the drive colon and backslash may).
+        /// Characters that may not appear in a full path (the drive colon and both directory separators may).
         /// </summary>
-        public static string g_DisAllow_Characters_FullPath = "/?\"<>|";
+        public static string g_DisAllow_Characters_FullPath = "?\"<>|";
 
         /// <summary>
         /// Names of the predefined items the server added; shown once after the start.
