@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Primitives;
@@ -461,6 +462,17 @@ namespace Telerik.WinControls.UI
 
     public class RadSpinEditor : NumericUpDown, ISupportInitialize
     {
+        public RadSpinEditor()
+        {
+            // Mono's NumericUpDown lays out its text box (docked to fill) before its buttons (docked right), so
+            // the text box runs under the buttons and right-aligned digits are hidden: the text box goes last.
+            Control ctlText = Controls.OfType<TextBox>().FirstOrDefault();
+            if (ctlText != null)
+            {
+                Controls.SetChildIndex(ctlText, 0);
+            }
+        }
+
         public string ThemeName { get; set; }
 
         public HorizontalAlignment TextAlignment

@@ -142,7 +142,8 @@ namespace BlkRan.Tests
             RadButton cmdApply = MainForm.Find<RadButton>(frm, "cmdOptionApply");
             bool bAutoRun = chkAutoRun.Checked;
             bool bIdle = MainForm.Find<RadCheckBox>(frm, "chkUsingIdleTime").Checked;
-            int nIdle = MainForm.Find<RadSpinEditor>(frm, "intIdleTime").Value == 7 ? 8 : 7;
+            RadSpinEditor intIdleTime = MainForm.Find<RadSpinEditor>(frm, "intIdleTime");
+            int nIdle = (int)intIdleTime.Value + 2;
             try
             {
                 ShowPage(frm, "mainPage_Option");
@@ -155,7 +156,12 @@ namespace BlkRan.Tests
 
                 chkAutoRun.Checked = !bAutoRun;
                 MainForm.Find<RadCheckBox>(frm, "chkUsingIdleTime").Checked = !bIdle;
-                MainForm.Find<RadSpinEditor>(frm, "intIdleTime").Value = nIdle;
+                // Two clicks on the up arrow; the number shows in the box, clear of the arrows.
+                intIdleTime.UpButton();
+                intIdleTime.UpButton();
+                TextBox txtIdleTime = intIdleTime.Controls.OfType<TextBox>().Single();
+                Assert.Equal(nIdle.ToString(), txtIdleTime.Text);
+                Assert.True(txtIdleTime.Right <= intIdleTime.Controls.Cast<Control>().Single(c => c != txtIdleTime).Left);
                 MainForm.Find<RadCheckBox>(frm, "chkUsingHotKey").Checked = true;
                 MainForm.Find<RadCheckBox>(frm, "chkShift").Checked = true;
                 MainForm.Find<RadDropDownList>(frm, "cboHotKey").SelectedIndex = 2;
