@@ -49,19 +49,10 @@ namespace BlkRan.Tests
             return (T)parent.Controls.Find(szName, true).Single();
         }
 
-        /// <summary>The open forms now; the form's splash thread may open or close its own form meanwhile.</summary>
+        /// <summary>The open forms now, as a list that a handler may change the forms under.</summary>
         internal static Form[] OpenForms()
         {
-            while (true)
-            {
-                try
-                {
-                    return Application.OpenForms.Cast<Form>().ToArray();
-                }
-                catch (InvalidOperationException)
-                {
-                }
-            }
+            return Application.OpenForms.Cast<Form>().ToArray();
         }
     }
 }

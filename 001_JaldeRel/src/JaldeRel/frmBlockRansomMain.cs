@@ -517,11 +517,10 @@ namespace JaldeRel
                 this.Hide();
             }
 
-            // The splash runs on its own thread with its own message loop, so it can paint while
-            // this thread is still busy building the main form below. The thread is started for
-            // every instance, but it returns at once unless g_IsMaster is set.
-            System.Threading.Thread splashThread = new System.Threading.Thread(() => ShowSplash());
-            splashThread.Start();
+            // The splash is shown on this thread before the main form is built below: GDI+ under
+            // Mono is not thread-safe, and a splash painting on a thread of its own corrupted the
+            // heap while this thread built the form. It is shown only when g_IsMaster is set.
+            ShowSplash();
 
             // Designer controls are null until InitializeComponent runs, so every step that uses
             // them has to come after it.
@@ -534,18 +533,15 @@ namespace JaldeRel
         }
 
         /// <summary>
-        /// Runs on the splash thread. Application.Run blocks here until SplashForm closes. The
-        /// thread is a foreground thread, so the process stays alive while the splash is open.
-        /// SplashForm belongs to this thread, so other threads must reach it through Invoke or
-        /// BeginInvoke and not touch it directly.
+        /// Shows SplashForm and paints it once; it stays up until the main form's Shown closes it.
         /// </summary>
         private void ShowSplash()
         {
-            System.Threading.Thread.Sleep(10);
             if (clsGlobal.clsGlobal.g_IsMaster)
             {
                 clsGlobal.clsGlobal.SplashForm = new frmSplash();
-                Application.Run(clsGlobal.clsGlobal.SplashForm);
+                clsGlobal.clsGlobal.SplashForm.Show();
+                Application.DoEvents();
             }
         }
     }

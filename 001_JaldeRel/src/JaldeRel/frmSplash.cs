@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace JaldeRel
 {
     /// <summary>
-    /// Splash window shown by the main form's splash thread (clsGlobal.SplashForm) while the main
+    /// Splash window (clsGlobal.SplashForm) shown by the main form's constructor while the main
     /// form loads; the main form closes it when it is shown.
     /// </summary>
     public class frmSplash : Telerik.WinControls.UI.RadForm
@@ -25,20 +25,6 @@ namespace JaldeRel
             this.lblProduct.Text = clsLang.clsLang.msg_product_block_ransomware;
             this.lblVersion.Text = clsLang.clsLang.msg_version_no + " " + clsGlobal.clsGlobal.g_VersionNo;
             this.lblInitializing.Text = clsLang.clsLang.msg_initializing;
-        }
-
-        /// <summary>
-        /// The form lives on the splash thread and the main form closes it from its own thread, so
-        /// the close is passed to the splash thread.
-        /// </summary>
-        public new void Close()
-        {
-            if (this.InvokeRequired)
-            {
-                this.BeginInvoke(new MethodInvoker(base.Close));
-                return;
-            }
-            base.Close();
         }
 
         protected override void Dispose(bool disposing)
