@@ -393,7 +393,7 @@ namespace JaldeRel
                             sqlcmd.ExecuteNonQuery();
                         }
 
-                        gUserDefinedExtLists.Add(new UserDefinedExtBackupType { Ext = (string)this.gridUserDefinedExt.Rows[i].Cells[(int)clsComFile.UserDefinedExtColumnIndex.Ext].Value, Description = (string)this.gridUserDefinedExt.Rows[i].Cells[(int)clsComFile.UserDefinedExtColumnIndex.Description].Value });
+                        gUserDefinedExtLists.Add(new UserDefinedExtBackupType { Ext = strExt, Description = strDescription });
                     }
                 }
             }
@@ -431,7 +431,7 @@ namespace JaldeRel
                             sqlcmd.ExecuteNonQuery();
                         }
 
-                        gUserDefinedExt_DisallowLists.Add(new UserDefinedExtBackupType { Ext = (string)this.gridUserDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.UserDefinedExtColumnIndex.Ext].Value, Description = (string)this.gridUserDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.UserDefinedExtColumnIndex.Description].Value });
+                        gUserDefinedExt_DisallowLists.Add(new UserDefinedExtBackupType { Ext = strExt, Description = strDescription });
                     }
                 }
             }
