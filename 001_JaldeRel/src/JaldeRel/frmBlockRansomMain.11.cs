@@ -122,10 +122,10 @@ namespace JaldeRel
                         int num4 = j - 1;
                         for (int k = 0; k <= num4; k++)
                         {
-                            // A path is dropped when any earlier path occurs inside it, ignoring
+                            // A path is dropped when an earlier path is its parent folder, ignoring
                             // case. For example, "C:\Data" and "C:\Data\Sub" reduce to just
                             // "C:\Data". Exact duplicates also reduce to one entry.
-                            if (inPath[j].IndexOf(inPath[k], StringComparison.InvariantCultureIgnoreCase) >= 0)
+                            if (string.Equals(inPath[j], inPath[k], StringComparison.InvariantCultureIgnoreCase) || inPath[j].StartsWith(inPath[k].TrimEnd('\\') + "\\", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 flag = true;
                                 break;
@@ -578,8 +578,10 @@ namespace JaldeRel
 
         private void DeleteBackupLog()
         {
-            // This method runs on the background thread started in cmdDelete_Backup_Click.
+            // This method runs on the background thread started in cmdDelete_Backup_Click. Its
+            // grid and message box work is passed to the UI thread through Invoke.
             Thread.Sleep(10);
+            base.Invoke(new MethodInvoker(delegate {
             try
             {
                 string str;
@@ -606,9 +608,9 @@ namespace JaldeRel
                         }
                         if (this.gridViewBackupLog.Rows[index].IsSelected)
                         {
-                            str = (string) this.gridViewBackupLog.Rows[index].Cells[0].Value;
+                            long rowid = Convert.ToInt64(this.gridViewBackupLog.Rows[index].Cells[0].Value);
                             SQLiteCommand command = new SQLiteCommand("delete from tb_backup where rowid = @rowid", clsSQLite.sql_conn);
-                            command.Parameters.AddWithValue("@rowid", str);
+                            command.Parameters.AddWithValue("@rowid", rowid);
                             command.ExecuteNonQuery();
                         }
                         index--;
@@ -621,6 +623,7 @@ namespace JaldeRel
                 this.refCommon.ShowMyMessageBox(this, text, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 this.refLog.WriteLogFile(text, clsLog.main.LogType.Error);
             }
+            }));
         }
 
         private void DeleteBackupLogData()
