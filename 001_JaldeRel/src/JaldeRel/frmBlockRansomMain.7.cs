@@ -30,6 +30,7 @@ using System.Web.Hosting;
 using ElevatedDrop;
 using ExtensionMethod;
 using System.Linq;
+using System.Collections.Generic;
 
 namespace JaldeRel
 {
@@ -797,39 +798,55 @@ namespace JaldeRel
             Thread.Sleep(10);
             try
             {
-                if (this.gridViewLog.Rows.IndexOf(gridViewLog.CurrentRow) < 0)
+                // Grid rows, message boxes and the connection check are handled on the UI thread;
+                // only the database deletes run on this thread.
+                bool bProceed = false;
+                List<string> seqList = new List<string>();
+                this.Invoke(new MethodInvoker(() =>
                 {
-                    string szMessage = clsLang.clsLang.msg_log_delete_select;
-                    refCommon.ShowMyMessageBox(this, szMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Warning);
-                    return;
-                }
-
-                string seq;
-                
-                if (!refSQLite.IsConnectionDB(true))
-                    return;
-
-                // Only selected rows are deleted. Rows are read and not removed here, so the loop
-                // direction does not affect the result.
-                for (int i = gridViewLog.RowCount - 1; i >= 0; i--)
-                {
-                    if (gridViewLog.Rows[i].IsSelected)
+                    if (this.gridViewLog.Rows.IndexOf(gridViewLog.CurrentRow) < 0)
                     {
-                        // Cell 0 holds the SQLite rowid as a string. A value of any other type
-                        // makes the cast throw, which lands in the catch below. The value is bound
-                        // as @rowid rather than joined into the SQL text.
-                        seq = (string)this.gridViewLog.Rows[i].Cells[0].Value;
-                        // Using a SQLite command and a parameter.
-                        var oCmd = new SQLiteCommand(@"delete from tb_ransom where rowid = @rowid", clsSQLite.clsSQLite.sql_conn);
-                        oCmd.Parameters.AddWithValue("@rowid", seq);
-                        oCmd.ExecuteNonQuery();
+                        string szMessage = clsLang.clsLang.msg_log_delete_select;
+                        refCommon.ShowMyMessageBox(this, szMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Warning);
+                        return;
                     }
+
+                    string seq;
+
+                    if (!refSQLite.IsConnectionDB(true))
+                        return;
+
+                    // Only selected rows are deleted. Rows are read and not removed here, so the loop
+                    // direction does not affect the result.
+                    for (int i = gridViewLog.RowCount - 1; i >= 0; i--)
+                    {
+                        if (gridViewLog.Rows[i].IsSelected)
+                        {
+                            // Cell 0 holds the SQLite rowid as a string. A value of any other type
+                            // makes the cast throw, which lands in the catch below. The value is bound
+                            // as @rowid rather than joined into the SQL text.
+                            seq = (string)this.gridViewLog.Rows[i].Cells[0].Value;
+                            seqList.Add(seq);
+                        }
+                    }
+                    bProceed = true;
+                }));
+
+                if (!bProceed)
+                    return;
+
+                foreach (string szRowId in seqList)
+                {
+                    // Using a SQLite command and a parameter.
+                    var oCmd = new SQLiteCommand(@"delete from tb_ransom where rowid = @rowid", clsSQLite.clsSQLite.sql_conn);
+                    oCmd.Parameters.AddWithValue("@rowid", szRowId);
+                    oCmd.ExecuteNonQuery();
                 }
             }
             catch (Exception ex)
             {
                 string szMessage = string.Format(clsLang.clsLang.msg_com_error_01, ex.Message) + "\n\nDeleteRansomLog";
-                refCommon.ShowMyMessageBox(this, szMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
+                this.Invoke(new MethodInvoker(() => refCommon.ShowMyMessageBox(this, szMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error)));
                 refLog.WriteLogFile(szMessage, clsLog.main.LogType.Error);
             }
         }
