@@ -16,6 +16,7 @@ namespace JaldeRel
             string strFilePath;
             string strLogTableName = "Block RansomWare";
             string msg;
+            WaitForms.WaitForm progress = null;
 
             // With no rows there is nothing to export, so no dialog is shown and no file is
             // created.
@@ -42,7 +43,7 @@ namespace JaldeRel
                 // Search controls stay disabled while the file is built. Every exit path below
                 // turns them back on: success and both catch blocks.
                 EnableDisable_SearchControls(false);
-                WaitForms.WaitForm progress = new WaitForms.WaitForm();
+                progress = new WaitForms.WaitForm();
                 progress.Show(this);
 
                 DataSet ds = new DataSet();
@@ -80,6 +81,7 @@ namespace JaldeRel
             }
             catch(PathTooLongException e1)
             {
+                if (progress != null) progress.Dispose();
                 msg = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 EnableDisable_SearchControls(true);
@@ -89,6 +91,7 @@ namespace JaldeRel
                 msg = string.Format(clsLang.clsLang.msg_com_error_01, e1.Message);
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
+                if (progress != null) progress.Dispose();
                 EnableDisable_SearchControls(true);
             }
         }
@@ -98,6 +101,7 @@ namespace JaldeRel
             string strFilePath;
             string strLogTableName = "Backup Files";
             string msg;
+            WaitForms.WaitForm progress = null;
 
             if (gridViewBackupLog.Rows.Count == 0)
             {
@@ -120,7 +124,7 @@ namespace JaldeRel
                 strFilePath = sfdList.FileName;
 
                 EnableDisable_SearchBackupControls(false);
-                WaitForms.WaitForm progress = new WaitForms.WaitForm();
+                progress = new WaitForms.WaitForm();
                 progress.Show(this);
 
                 DataSet ds = new DataSet();
@@ -156,6 +160,7 @@ namespace JaldeRel
             }
             catch (PathTooLongException e1)
             {
+                if (progress != null) progress.Dispose();
                 msg = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 EnableDisable_SearchBackupControls(true);
@@ -165,6 +170,7 @@ namespace JaldeRel
                 msg = string.Format(clsLang.clsLang.msg_com_error_01, e1.Message);
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
+                if (progress != null) progress.Dispose();
                 EnableDisable_SearchBackupControls(true);
             }
         }
@@ -174,6 +180,7 @@ namespace JaldeRel
             string strFilePath;
             string strTempLine;
             string msg;
+            WaitForms.WaitForm progress = null;
 
             if (gridViewLog.Rows.Count == 0)
             {
@@ -196,7 +203,7 @@ namespace JaldeRel
                 strFilePath = sfdList.FileName;
 
                 EnableDisable_SearchControls(false);
-                WaitForms.WaitForm progress = new WaitForms.WaitForm();
+                progress = new WaitForms.WaitForm();
                 progress.Show(this);
 
                 // false overwrites any existing file. Encoding.Unicode writes UTF-16 little-endian
@@ -225,6 +232,7 @@ namespace JaldeRel
             }
             catch (PathTooLongException e1)
             {
+                if (progress != null) progress.Dispose();
                 msg = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 EnableDisable_SearchControls(true);
@@ -234,6 +242,7 @@ namespace JaldeRel
                 msg = string.Format(clsLang.clsLang.msg_com_error_01, e1.Message);
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
+                if (progress != null) progress.Dispose();
                 EnableDisable_SearchControls(true);
             }
         }
@@ -243,6 +252,7 @@ namespace JaldeRel
             string strFilePath;
             string strTempLine;
             string msg;
+            WaitForms.WaitForm progress = null;
 
             if (gridViewBackupLog.Rows.Count == 0)
             {
@@ -265,7 +275,7 @@ namespace JaldeRel
                 strFilePath = sfdList.FileName;
 
                 EnableDisable_SearchBackupControls(false);
-                WaitForms.WaitForm progress = new WaitForms.WaitForm();
+                progress = new WaitForms.WaitForm();
                 progress.Show(this);
 
                 using (StreamWriter outputFile = new StreamWriter(strFilePath, false, Encoding.Unicode))
@@ -291,6 +301,7 @@ namespace JaldeRel
             }
             catch (PathTooLongException e1)
             {
+                if (progress != null) progress.Dispose();
                 msg = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 EnableDisable_SearchBackupControls(true);
@@ -300,6 +311,7 @@ namespace JaldeRel
                 msg = string.Format(clsLang.clsLang.msg_com_error_01, e1.Message);
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
+                if (progress != null) progress.Dispose();
                 EnableDisable_SearchBackupControls(true);
             }
         }
