@@ -240,7 +240,7 @@ namespace JaldeRel
 
                     // Every row is written to the table, but a row whose target cell holds an
                     // empty string is left out of gSecureFolderLists.
-                    if ((string)gridSecureFolder.Rows[i].Cells[1].Value != "")
+                    if (s2 != "")
                     {
                         var tmpType = new SecureFolderRansomType
                         {
