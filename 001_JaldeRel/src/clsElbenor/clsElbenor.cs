@@ -524,6 +524,7 @@ namespace clsElbenor
 
                     if (sFileInc.ToString().IndexOf(szOrigFI, StringComparison.OrdinalIgnoreCase) >= 0) // in folder
                     {
+                        bAns = true;
                         Flt_ATE_DecryptFolder(lpSession, id);
                     }
                 }
