@@ -178,29 +178,29 @@ namespace clsVersionUp
 
         private string ReplacePath(string szPath)
         {
-            string strRet = "";
+            string strRet = szPath;
 
             if (szPath.IndexOf("{system32}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                strRet = refCommon.MyReplace(szPath, "{system32}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
+                strRet = refCommon.MyReplace(strRet, "{system32}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
             }
 
             if (szPath.IndexOf("{syswow64}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
                 if (clsGlobal.clsGlobal.g_Is64OS == true)
-                    strRet = refCommon.MyReplace(szPath, "{syswow64}", clsGlobal.clsGlobal.g_SystemX86Folder, StringComparison.CurrentCultureIgnoreCase);
+                    strRet = refCommon.MyReplace(strRet, "{syswow64}", clsGlobal.clsGlobal.g_SystemX86Folder, StringComparison.CurrentCultureIgnoreCase);
                 else
-                    strRet = refCommon.MyReplace(szPath, "{syswow64}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
+                    strRet = refCommon.MyReplace(strRet, "{syswow64}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
             }
 
             if (szPath.IndexOf("{application}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                strRet = refCommon.MyReplace(szPath, "{application}", System.Windows.Forms.Application.StartupPath, StringComparison.CurrentCultureIgnoreCase);
+                strRet = refCommon.MyReplace(strRet, "{application}", System.Windows.Forms.Application.StartupPath, StringComparison.CurrentCultureIgnoreCase);
             }
 
             if (szPath.IndexOf("{programdata}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                strRet = refCommon.MyReplace(szPath, "{programdata}", clsGlobal.clsGlobal.g_ProgramDataFolder, StringComparison.CurrentCultureIgnoreCase);
+                strRet = refCommon.MyReplace(strRet, "{programdata}", clsGlobal.clsGlobal.g_ProgramDataFolder, StringComparison.CurrentCultureIgnoreCase);
             }
 
             return strRet;
