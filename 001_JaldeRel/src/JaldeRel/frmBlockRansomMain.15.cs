@@ -310,9 +310,9 @@ namespace JaldeRel
             ulong TotalNumberOfBytes = 0;
             ulong TotalNumberOfFreeBytes = 0;
             string szText = "";
-            // Assumes the path starts with a drive root, e.g. "D:\Backup" gives "D:\". Text
-            // shorter than three characters throws ArgumentOutOfRangeException.
-            string szBackupFolderNew = szBackupFolder.Substring(0, 3);
+            // The root of the full path with a trailing backslash, e.g. "D:\Backup" gives "D:\".
+            string szBackupFolderNew = Path.GetPathRoot(Path.GetFullPath(szBackupFolder));
+            if (!szBackupFolderNew.EndsWith("\\")) szBackupFolderNew += "\\";
             String szMsgLang = "";
 
             if (refCommon.GetDiskFreeSpace(szBackupFolderNew, out FreeBytesAvailableToCaller, out TotalNumberOfBytes, out TotalNumberOfFreeBytes) == true)
@@ -324,7 +324,7 @@ namespace JaldeRel
                     szSize = refCommon.SizeSuffix((long)FreeBytesAvailableToCaller);
 
                     // "D:\" becomes "D:" for the message.
-                    szMsgLang = string.Format(clsLang.clsLang.msg_backup_not_enough_space, szBackupFolderNew.Substring(0, 2));
+                    szMsgLang = string.Format(clsLang.clsLang.msg_backup_not_enough_space, szBackupFolderNew.TrimEnd('\\'));
                     szText = szMsgLang + "\n\n" + clsLang.clsLang.msg_explorer_freespace + " : " + szSize;
                     return szText;
                 }

@@ -214,9 +214,9 @@ namespace JaldeRel
                     ccTable.ExecuteNonQuery();
 
                     // Only rows with a non-empty target go into the in-memory list, although every
-                    // row is written to the table. The comparison uses the raw cell value, so a
-                    // null target still passes this test.
-                    if ((string)gridSecureFolder.Rows[i].Cells[1].Value != "")
+                    // row is written to the table. The comparison uses the normalised target, so a
+                    // null target is left out as well.
+                    if (sTargetName != "")
                     {
                         // get gSecureFolderLists from gridSecureFolder
                         gSecureFolderLists.Add(new SecureFolderRansomType
@@ -698,10 +698,10 @@ namespace JaldeRel
                         ulong TotalNumberOfBytes = 0;
                         ulong TotalNumberOfFreeBytes = 0;
 
-                        // Takes the first three characters as the drive root, e.g. "D:\Backup"
-                        // gives "D:\". This assumes a drive-letter path; a path shorter than three
-                        // characters throws here, and a UNC path yields "\\s" rather than a root.
-                        string sRoot = sBackupFolder.Substring(0, 3);
+                        // Takes the root of the full path with a trailing backslash, e.g.
+                        // "D:\Backup" gives "D:\" and a UNC path gives "\\server\share\".
+                        string sRoot = Path.GetPathRoot(Path.GetFullPath(sBackupFolder));
+                        if (!sRoot.EndsWith("\\")) sRoot += "\\";
 
                         bool bRet = refCommon.GetDiskFreeSpace(sRoot, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
                         // The warning appears only when the free-space query succeeds. If it
@@ -711,9 +711,8 @@ namespace JaldeRel
                             // 1 GB less 
                             string sFree = refCommon.SizeSuffix((long)FreeBytesAvailable);
 
-                            // The message shows only the drive letter and colon, e.g. "D:", taken
-                            // from the three-character root.
-                            mySqlMsg = string.Format(msg_backup_not_enough_space_continue, sRoot.Substring(0, 2), sFree);
+                            // The message shows the root without its trailing backslash, e.g. "D:".
+                            mySqlMsg = string.Format(msg_backup_not_enough_space_continue, sRoot.TrimEnd('\\'), sFree);
 
                             DialogResult dr = refCommon.ShowMyMessageBox(this, mySqlMsg, MessageBoxButtons.YesNo, main.MessageType.Warning);
                             if (dr != DialogResult.Yes)

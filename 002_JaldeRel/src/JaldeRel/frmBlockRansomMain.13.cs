@@ -552,8 +552,8 @@ namespace JaldeRel
         {
             string szDisplay = "";
 
-            // Substring(0, 2) takes the drive letter and colon, for example "D:" from "D:\".
-            szDisplay = String.Format(clsLang.clsLang.msg_backup_not_enough_space, szDrive.Substring(0, 2));
+            // The root without its trailing backslash, for example "D:" from "D:\".
+            szDisplay = String.Format(clsLang.clsLang.msg_backup_not_enough_space, szDrive.TrimEnd('\\'));
             szDisplay = szDisplay + "\n\n" + clsLang.clsLang.msg_explorer_freespace + " : " + szFreeSpace;
 
             return szDisplay;
@@ -577,9 +577,9 @@ namespace JaldeRel
             UInt64 FreeBytesAvailable;
             UInt64 TotalNumberOfBytes;
             UInt64 TotalNumberOfFreeBytes;
-            // Substring(0, 3) gives the drive root, such as "D:\". This assumes BackupFolder
-            // starts with a drive letter path.
-            string szHardDrive = this.mainOption.BackupFolder.Substring(0, 3);
+            // The root of the full path with a trailing backslash, such as "D:\" or "\\server\share\".
+            string szHardDrive = Path.GetPathRoot(Path.GetFullPath(this.mainOption.BackupFolder));
+            if (!szHardDrive.EndsWith("\\")) szHardDrive += "\\";
             bool m_Succeeded = refCommon.GetDiskFreeSpace(szHardDrive, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
 
             // If the free-space query fails, no warning is shown.
