@@ -466,7 +466,7 @@ namespace JaldeRel
                         }
 
                         strExt = (string)this.gridPreDefinedExt.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Ext].Value;
-                        strLanguage = (string)this.gridPreDefinedExt.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value;
+                        strLanguage = (string)this.gridPreDefinedExt.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value ?? "";
 
                         if (strExt == null)
                             strExt = "";
@@ -524,7 +524,7 @@ namespace JaldeRel
                         }
 
                         strExt = (string)this.gridPreDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Ext].Value;
-                        strLanguage = (string)this.gridPreDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value;
+                        strLanguage = (string)this.gridPreDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value ?? "";
 
                         if (strExt == null)
                             strExt = "";
@@ -634,7 +634,7 @@ namespace JaldeRel
 
                     strKind = (string)this.gridBackupProcess_PreDefined.Rows[i].Cells[(int)clsComFile.BackupProcess_PreDefinedColumnIndex.Code].Value;
                     strName_Edit = (string)this.gridBackupProcess_PreDefined.Rows[i].Cells[(int)clsComFile.BackupProcess_PreDefinedColumnIndex.Name_Edit].Value;
-                    strLanguage = (string)this.gridBackupProcess_PreDefined.Rows[i].Cells[(int)clsComFile.BackupProcess_PreDefinedColumnIndex.Language].Value;
+                    strLanguage = (string)this.gridBackupProcess_PreDefined.Rows[i].Cells[(int)clsComFile.BackupProcess_PreDefinedColumnIndex.Language].Value ?? "";
 
                     if (strName_Edit == null)
                         strName_Edit = "";

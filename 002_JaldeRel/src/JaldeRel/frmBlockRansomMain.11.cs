@@ -400,7 +400,7 @@ namespace JaldeRel
                         // Column 3 holds the extension and column 1 the language. Rows without an
                         // extension are skipped entirely, so seqno values can have gaps.
                         szText = (String)gridPreDefinedExt.Rows[i].Cells[3].Value;
-                        szText1 = (String)gridPreDefinedExt.Rows[i].Cells[1].Value;
+                        szText1 = (String)gridPreDefinedExt.Rows[i].Cells[1].Value ?? "";
 
                         if (szText == null)
                         {
@@ -451,7 +451,7 @@ namespace JaldeRel
                             nApply = 0;
                         }
                         szText = (String)gridPreDefinedExt_Disallow.Rows[i].Cells[3].Value;
-                        szText1 = (String)gridPreDefinedExt_Disallow.Rows[i].Cells[1].Value;
+                        szText1 = (String)gridPreDefinedExt_Disallow.Rows[i].Cells[1].Value ?? "";
 
                         if (szText == null)
                         {
@@ -544,7 +544,7 @@ namespace JaldeRel
                     }
                     szText1 = (String)gridBackupProcess_PreDefined.Rows[i].Cells[2].Value;
                     szText2 = (String)gridBackupProcess_PreDefined.Rows[i].Cells[4].Value;
-                    szText3 = (String)gridBackupProcess_PreDefined.Rows[i].Cells[6].Value;
+                    szText3 = (String)gridBackupProcess_PreDefined.Rows[i].Cells[6].Value ?? "";
 
                     if (szText2 == null)
                     {
