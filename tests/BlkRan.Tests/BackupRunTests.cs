@@ -137,20 +137,30 @@ namespace BlkRan.Tests
             string szA = Source("a.txt");
             string szB = Source("sub/deep/b.doc");
             string szX = Source("sub/x.tmp");
+            string szC = Path.Combine(szRoot, "src2", "c.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(szC));
+            File.WriteAllText(szC, "c.txt");
             string szBackup = Path.Combine(szRoot, "bk");
 
             JaldeRel.frmBlockRansomMain frm = MainForm.Open();
             try
             {
                 SetBackupPolicy(frm, szBackup, Path.Combine(szRoot, "src"), "tmp");
+                // A subfolder of the source is backed up once; a sibling whose name begins with the source's is its own folder.
+                foreach (string szFolder in new[] { Path.Combine(szRoot, "src", "sub"), Path.Combine(szRoot, "src2") })
+                {
+                    ((List<JaldeRel.BackupFolderBackupType>)Field(frm, "gBackupFolderLists")).Add(new JaldeRel.BackupFolderBackupType { Name = szFolder, TargetName = szFolder });
+                }
+                typeof(JaldeRel.frmBlockRansomMain).GetMethod("DisplayDataToCurrentBackupPolicy", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
                 ShowBackupPage(frm, "backupPage_InitialBackup");
-                Assert.Equal(1, MainForm.Find<RadGridView>(frm, "gridBackupSource").Rows.Count);
+                Assert.Equal(3, MainForm.Find<RadGridView>(frm, "gridBackupSource").Rows.Count);
 
                 MainForm.Find<RadButton>(frm, "cmdBackup").PerformClick();
 
-                Assert.Equal(new[] { clsLang.clsLang.msg_backup_success + "\n\n" + String.Format(clsLang.clsLang.msg_backup_count_status, 2, 2) }, lstMessages);
+                Assert.Equal(new[] { clsLang.clsLang.msg_backup_success + "\n\n" + String.Format(clsLang.clsLang.msg_backup_count_status, 3, 3) }, lstMessages);
                 Assert.Equal("a.txt", File.ReadAllText(BackupOf(szBackup, szA)));
                 Assert.Equal("sub/deep/b.doc", File.ReadAllText(BackupOf(szBackup, szB)));
+                Assert.Equal("c.txt", File.ReadAllText(BackupOf(szBackup, szC)));
                 Assert.False(File.Exists(BackupOf(szBackup, szX)));
                 Assert.Equal(100, MainForm.Find<RadProgressBar>(frm, "pbProgress").Value1);
                 Assert.True(MainForm.Find<RadButton>(frm, "cmdBackup").Enabled);

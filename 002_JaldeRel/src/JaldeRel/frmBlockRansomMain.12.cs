@@ -384,11 +384,12 @@ namespace JaldeRel
 
                 for (int j = 0; j < i; j++)
                 {
-                    // A folder is dropped when any earlier kept or skipped path occurs anywhere
-                    // inside it, ignoring case. For example "C:\Docs" and "C:\Docs\Work" keep only
-                    // "C:\Docs". The match is a substring test, so "C:\Doc" also swallows
+                    // A folder is dropped when it equals an earlier kept or skipped path or lies
+                    // under it, ignoring case. For example "C:\Docs" and "C:\Docs\Work" keep only
+                    // "C:\Docs". The match is on whole folder names, so "C:\Doc" does not swallow
                     // "C:\Docs".
-                    if (list_Folder[i].IndexOf(list_Folder[j], StringComparison.InvariantCultureIgnoreCase) >= 0)
+                    if (string.Equals(list_Folder[i], list_Folder[j], StringComparison.InvariantCultureIgnoreCase) ||
+                        list_Folder[i].StartsWith(list_Folder[j].TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
                     {
                         bFind = true;
                         break;
