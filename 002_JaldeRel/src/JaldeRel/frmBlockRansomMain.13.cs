@@ -163,8 +163,8 @@ namespace JaldeRel
 
 			frm_load.Show(this, null);
 			
-            // The database delete runs on a worker thread while this thread keeps pumping
-            // messages, so the wait form stays responsive.
+            // The worker thread hands the database delete back to this thread through Invoke,
+            // and this thread keeps pumping messages so the handed-over work and the wait form run.
             System.Threading.Thread actthr = new System.Threading.Thread(delegate()
             {
                 DeleteBackupLog();
@@ -200,6 +200,12 @@ namespace JaldeRel
         private void DeleteBackupLog()
         {
             System.Threading.Thread.Sleep(10);
+
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(DeleteBackupLog));
+                return;
+            }
 
             try
             {
