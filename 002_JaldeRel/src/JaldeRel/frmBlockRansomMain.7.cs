@@ -759,6 +759,7 @@ namespace JaldeRel
                     }
 
                     szBackupFile = "";
+                    bResult = false;
 
                     if (szSource.Length > 0)
                     {
