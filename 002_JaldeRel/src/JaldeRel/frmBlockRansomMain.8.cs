@@ -1030,7 +1030,7 @@ namespace JaldeRel
             // 로그 삭제
             Thread thread = new Thread(() =>
             {
-                DeleteRansomLog();
+                this.Invoke(new MethodInvoker(DeleteRansomLog));
             });
 
             // A background thread does not keep the process alive if the form closes during the
