@@ -74,6 +74,7 @@ namespace JaldeRel
         /// </summary>
         private void mnuExportToExcel_Click(object sender, EventArgs e)
         {
+            WaitForm wForm = null;
 			string sTableName = "Block RansomWare";
 			
             // An empty grid returns at once, with no dialog and no message.
@@ -101,7 +102,7 @@ namespace JaldeRel
 				// turns them back on.
 				EnableDisable_SearchControls(false);
 
-                WaitForm wForm = new WaitForm();
+                wForm = new WaitForm();
                 wForm.Show(this);
 
 				
@@ -156,6 +157,13 @@ namespace JaldeRel
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
 				EnableDisable_SearchControls(true);
             }
+            finally
+            {
+                if (wForm != null)
+                {
+                    wForm.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -163,6 +171,7 @@ namespace JaldeRel
         /// </summary>
         private void mnuExportToExcel_Backup_Click(object sender, EventArgs e)
         {
+            WaitForm wForm = null;
 			string sTableName = "Backup Files";
 			
             if (gridViewBackupLog.Rows.Count == 0)
@@ -187,7 +196,7 @@ namespace JaldeRel
 
                 EnableDisable_SearchBackupControls(false);
 
-                WaitForm wForm = new WaitForm();
+                wForm = new WaitForm();
                 wForm.Show(this);
 
 
@@ -237,6 +246,13 @@ namespace JaldeRel
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
                 EnableDisable_SearchBackupControls(true);
             }
+            finally
+            {
+                if (wForm != null)
+                {
+                    wForm.Dispose();
+                }
+            }
         }			
         #endregion
 		
@@ -248,6 +264,7 @@ namespace JaldeRel
         /// </summary>
         private void mnuExportToCSV_Click(object sender, EventArgs e)
         {
+            WaitForm wForm = null;
 			if (gridViewLog.Rows.Count == 0)
             {
                 return;
@@ -270,7 +287,7 @@ namespace JaldeRel
 
 				EnableDisable_SearchControls(false);
 
-                WaitForm wForm = new WaitForm();
+                wForm = new WaitForm();
                 wForm.Show(this);
 
                 
@@ -317,6 +334,13 @@ namespace JaldeRel
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
 				EnableDisable_SearchControls(true);
             }
+            finally
+            {
+                if (wForm != null)
+                {
+                    wForm.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -324,6 +348,7 @@ namespace JaldeRel
         /// </summary>
         private void mnuExportToCSV_Backup_Click(object sender, EventArgs e)
         {
+            WaitForm wForm = null;
             if (gridViewBackupLog.Rows.Count == 0)
             {
                 return;
@@ -346,7 +371,7 @@ namespace JaldeRel
 
                 EnableDisable_SearchBackupControls(false);
 
-                WaitForm wForm = new WaitForm();
+                wForm = new WaitForm();
                 wForm.Show(this);
 
                 // The backup text export follows the same layout as the block log one: UTF-16,
@@ -388,6 +413,13 @@ namespace JaldeRel
                 refCommon.ShowMyMessageBox(this, msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                 refLog.WriteLogFile(msg, clsLog.main.LogType.Error);
                 EnableDisable_SearchBackupControls(true);
+            }
+            finally
+            {
+                if (wForm != null)
+                {
+                    wForm.Dispose();
+                }
             }
         }				
         #endregion		
