@@ -148,9 +148,7 @@ namespace comRegistry
                     RegistryKey targetKey = null;
                     if (regHive == RegistryHive.LocalMachine)
                     {
-                        // The key is opened writable even though it is only read, so a key the
-                        // caller may read but not write throws here and ends up returning false.
-                        targetKey = Registry.LocalMachine.OpenSubKey(szKey, true);
+                        targetKey = Registry.LocalMachine.OpenSubKey(szKey, false);
                     }
                     else if (regHive == RegistryHive.CurrentUser)
                     {
@@ -481,7 +479,7 @@ namespace comRegistry
             RegistryKey targetKey = null;
             if (regHive == RegistryHive.LocalMachine)
             {
-                targetKey = Registry.LocalMachine.OpenSubKey(szKey, true);
+                targetKey = Registry.LocalMachine.OpenSubKey(szKey, false);
             }
             else if (regHive == RegistryHive.CurrentUser)
             {
