@@ -382,7 +382,7 @@ namespace JaldeRel
 
                     // If the code is an empty string, the name cell keeps whatever text it already
                     // had.
-                    szType = (string)gridPreDefinedExt.Rows[i].Cells[1].Value;
+                    szType = (string)gridPreDefinedExt.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value;
 
                     if (szType != "")
                     {
@@ -397,7 +397,7 @@ namespace JaldeRel
                     szType = "";
                     szName = "";
 
-                    szType = (string)gridPreDefinedExt_Disallow.Rows[i].Cells[1].Value;
+                    szType = (string)gridPreDefinedExt_Disallow.Rows[i].Cells[(int)clsComFile.PreDefinedExtColumnIndex.Language].Value;
 
                     if (szType != "")
                     {
@@ -474,7 +474,7 @@ namespace JaldeRel
                 // check is the same two-way test used for gridPreDefined.
                 for (int i = 0; i < gridBackupProcess_PreDefined.Rows.Count; i++)
                 {
-                    szTypeValue = (string)gridBackupProcess_PreDefined.Rows[i].Cells[2].Value;
+                    szTypeValue = (string)gridBackupProcess_PreDefined.Rows[i].Cells[(int)clsComFile.BackupProcess_PreDefinedColumnIndex.Code].Value;
 
                     if (szTypeValue == "C")
                     {
