@@ -610,7 +610,7 @@ namespace JaldeRel
                 case 7:
                     // For these two error codes a free-space message is tried first. When it comes
                     // back empty, the generic copy-error text is used, as for every other code.
-                    if ((iLastError == 39) || (iLastError == 112))
+                    if ((iLastError == clsGlobal.clsGlobal.ERROR_HANDLE_DISK_FULL) || (iLastError == clsGlobal.clsGlobal.ERROR_DISK_FULL))
                     {
                         szMsg = GetCurrentFreeSpaceString(mainOption.BackupFolder);
                         if (szMsg.Length > 0)

@@ -300,7 +300,7 @@ namespace JaldeRel
             plii.cbSize = (uint)Marshal.SizeOf(plii);
             GetLastInputInfo(ref plii);
             // Both values are in milliseconds. For example, a gap of 90000 ms gives 90 s.
-            time_dif = (Environment.TickCount - (long)plii.dwTime) / 1000; //time diff in seconds
+            time_dif = (Environment.TickCount - plii.dwTime) / 1000; //time diff in seconds
             // The comparison is strict, and the window is restored on every tick for as long as
             // the user stays idle past the limit.
             if (time_dif > nSecTimeOut)

@@ -125,7 +125,7 @@ namespace JaldeRel
 
             if (DecideUserDefined(dwFileFolderType, dwActionType, szPath, szTargetFolder))
             {
-                if ((int)(dwActionType) == (int)clsCommon.main.ActionType.allow)
+                if (dwActionType == clsCommon.main.ActionType.allow)
                 {
                     if (gridUserDefined_allow.Rows.Count > 0)
                     {

@@ -143,7 +143,7 @@ namespace clsCommon
                 cds.dwData = (IntPtr)nCode;
                 cds.cbData = (szData.Length + 1) * 2;
                 cds.lpData = szData;
-                SendMessage(hWnd, (uint)WM_COPYDATA, IntPtr.Zero, ref cds);
+                SendMessage(hWnd, WM_COPYDATA, IntPtr.Zero, ref cds);
             }
             catch (Exception ex)
             {

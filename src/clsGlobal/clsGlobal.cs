@@ -56,8 +56,8 @@ namespace clsGlobal
         /// <summary>
         /// These are Win32 error codes 39 and 112, both reporting that the disk is out of space.
         /// </summary>
-        public const int ERROR_HANDLE_DISK_FULL = unchecked((int)0x27);
-        public const int ERROR_DISK_FULL = unchecked((int)0x70);
+        public const int ERROR_HANDLE_DISK_FULL = 0x27;
+        public const int ERROR_DISK_FULL = 0x70;
 
         /// <summary>
         /// Passwords may not contain a backslash, a double quote or a single quote.
