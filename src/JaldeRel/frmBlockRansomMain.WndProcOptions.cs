@@ -440,7 +440,7 @@ namespace JaldeRel
                         {
                             clsCommon.main.COPYDATASTRUCT cds;
                             cds = (clsCommon.main.COPYDATASTRUCT)m.GetLParam(typeof(clsCommon.main.COPYDATASTRUCT));
-                            if ((int)cds.dwData == 2)
+                            if ((int)cds.dwData == g_FileMon_Receive_Info)
                             {
                                 string szMsg = cds.lpData;
                                 int iAction = 0;
@@ -507,7 +507,7 @@ namespace JaldeRel
                         {
                             clsCommon.main.COPYDATASTRUCT cds2;
                             cds2 = (clsCommon.main.COPYDATASTRUCT)m.GetLParam(typeof(clsCommon.main.COPYDATASTRUCT));
-                            if ((int)cds2.dwData == 4)
+                            if ((int)cds2.dwData == g_FileMon_For_Ransom)
                             {
                                 string szMsg = cds2.lpData;
 
