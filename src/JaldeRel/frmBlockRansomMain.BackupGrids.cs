@@ -310,9 +310,8 @@ namespace JaldeRel
             ulong TotalNumberOfBytes = 0;
             ulong TotalNumberOfFreeBytes = 0;
             string szText = "";
-            // The root of the full path with a trailing backslash, e.g. "D:\Backup" gives "D:\".
+            // The root of the full path, e.g. "D:\Backup" gives "D:\".
             string szBackupFolderNew = Path.GetPathRoot(Path.GetFullPath(szBackupFolder));
-            if (!szBackupFolderNew.EndsWith("\\")) szBackupFolderNew += "\\";
             String szMsgLang = "";
 
             if (refCommon.GetDiskFreeSpace(szBackupFolderNew, out FreeBytesAvailableToCaller, out TotalNumberOfBytes, out TotalNumberOfFreeBytes) == true)

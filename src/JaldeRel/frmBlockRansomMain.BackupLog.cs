@@ -583,9 +583,8 @@ namespace JaldeRel
             UInt64 FreeBytesAvailable;
             UInt64 TotalNumberOfBytes;
             UInt64 TotalNumberOfFreeBytes;
-            // The root of the full path with a trailing backslash, such as "D:\" or "\\server\share\".
+            // The root of the full path, such as "D:\" or "\\server\share".
             string szHardDrive = Path.GetPathRoot(Path.GetFullPath(this.mainOption.BackupFolder));
-            if (!szHardDrive.EndsWith("\\")) szHardDrive += "\\";
             bool m_Succeeded = refCommon.GetDiskFreeSpace(szHardDrive, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
 
             // If the free-space query fails, no warning is shown.

@@ -698,10 +698,9 @@ namespace JaldeRel
                         ulong TotalNumberOfBytes = 0;
                         ulong TotalNumberOfFreeBytes = 0;
 
-                        // Takes the root of the full path with a trailing backslash, e.g.
-                        // "D:\Backup" gives "D:\" and a UNC path gives "\\server\share\".
+                        // Takes the root of the full path, e.g. "D:\Backup" gives "D:\" and a UNC
+                        // path gives "\\server\share".
                         string sRoot = Path.GetPathRoot(Path.GetFullPath(sBackupFolder));
-                        if (!sRoot.EndsWith("\\")) sRoot += "\\";
 
                         bool bRet = refCommon.GetDiskFreeSpace(sRoot, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
                         // The warning appears only when the free-space query succeeds. If it
