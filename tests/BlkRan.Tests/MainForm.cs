@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -10,13 +11,30 @@ namespace BlkRan.Tests
     /// <summary>Opens and closes the main form as the program does, for the tests that drive it.</summary>
     internal static class MainForm
     {
-        /// <summary>Program.InitializeProgram with the language already chosen, so that no language dialog waits for an answer.</summary>
-        internal static void Initialize()
+        /// <summary>
+        /// Language already chosen, so the start shows no language dialog. clsLang reads the
+        /// language files beside Application.StartupPath, which under the test runner is the test
+        /// host's folder, so the shipped files are copied there.
+        /// </summary>
+        internal static void SetLanguageEnglish()
         {
+            string szTarget = Path.Combine(Application.StartupPath, "Language");
+            Directory.CreateDirectory(szTarget);
+            foreach (string szFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language")))
+            {
+                File.Copy(szFile, Path.Combine(szTarget, Path.GetFileName(szFile)), true);
+            }
+
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
             {
                 key.SetValue("Language", "en");
             }
+        }
+
+        /// <summary>Program.InitializeProgram with the language already chosen, so that no language dialog waits for an answer.</summary>
+        internal static void Initialize()
+        {
+            SetLanguageEnglish();
             Assert.True(JaldeRel.Program.InitializeProgram());
         }
 

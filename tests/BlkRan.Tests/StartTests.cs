@@ -3,33 +3,12 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace BlkRan.Tests
 {
     public class StartTests
     {
-        /// <summary>
-        /// Language already chosen, so the start shows no language dialog. clsLang reads the
-        /// language files beside Application.StartupPath, which under the test runner is the test
-        /// host's folder, so the shipped files are copied there.
-        /// </summary>
-        private static void SetLanguageEnglish()
-        {
-            string szTarget = Path.Combine(Application.StartupPath, "Language");
-            Directory.CreateDirectory(szTarget);
-            foreach (string szFile in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language")))
-            {
-                File.Copy(szFile, Path.Combine(szTarget, Path.GetFileName(szFile)), true);
-            }
-
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\dalmeTix\Block RansomWare"))
-            {
-                key.SetValue("Language", "en");
-            }
-        }
-
         private static T FindControl<T>(Form form, string szName) where T : Control
         {
             return (T)form.Controls.Find(szName, true).Single();
@@ -38,7 +17,7 @@ namespace BlkRan.Tests
         [Fact]
         public void InitializeProgram_CreatesDatabaseOnFreshFolderAndLoadsLanguage()
         {
-            SetLanguageEnglish();
+            MainForm.SetLanguageEnglish();
             string szDataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "dalmeTix", "Block RansomWare");
             string szDB = Path.Combine(szDataFolder, "ransom.db3");
             string szSaved = szDB + ".starttests";
@@ -108,7 +87,7 @@ namespace BlkRan.Tests
         [Fact]
         public void Logon_RefusesWrongPasswordAndAcceptsStoredOne()
         {
-            SetLanguageEnglish();
+            MainForm.SetLanguageEnglish();
             Assert.True(JaldeRel.Program.InitializeProgram());
             clsSQLite.clsSQLite refSQLite = new clsSQLite.clsSQLite();
             string szOldPassword = "";
