@@ -167,7 +167,7 @@ namespace JaldeRel
             // and this thread keeps pumping messages so the handed-over work and the wait form run.
             System.Threading.Thread actthr = new System.Threading.Thread(delegate()
             {
-                DeleteBackupLog();
+                this.Invoke(new MethodInvoker(DeleteBackupLog));
                 return;
             } );
             actthr.IsBackground = true;
@@ -200,12 +200,6 @@ namespace JaldeRel
         private void DeleteBackupLog()
         {
             System.Threading.Thread.Sleep(10);
-
-            if (this.InvokeRequired)
-            {
-                this.Invoke(new MethodInvoker(DeleteBackupLog));
-                return;
-            }
 
             try
             {
