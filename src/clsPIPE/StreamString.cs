@@ -15,12 +15,12 @@ namespace clsPIPE
 			this.streamEncoding = new UnicodeEncoding();
 		}
 		/// <summary>
-		/// Decodes the whole 4096-byte buffer, so a shorter message comes back padded with NUL
-		/// characters.
+		/// Decodes the whole 65536-byte buffer, room for the longest message WriteString sends, so a
+		/// shorter message comes back padded with NUL characters.
 		/// </summary>
 		public string ReadString()
 		{
-			int num = 4096;
+			int num = 65536;
 			byte[] array = new byte[num];
 			this.ioStream.Read(array, 0, num);
 			return this.streamEncoding.GetString(array);

@@ -93,4 +93,20 @@ namespace BlkRan.Tests
             Assert.StartsWith("False", runner.Send("[Close]\tTimer"));
         }
     }
+
+    public class StreamStringTests
+    {
+        [Fact]
+        public void ReadString_ReturnsAMessageLongerThan4096Bytes_Whole()
+        {
+            string szLong = new string('x', 3000) + "\tend";
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            {
+                clsPIPE.StreamString ss = new clsPIPE.StreamString(ms);
+                ss.WriteString(szLong);
+                ms.Position = 0;
+                Assert.Equal(szLong, ss.ReadString().Replace("\0", String.Empty));
+            }
+        }
+    }
 }
